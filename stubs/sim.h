@@ -11,7 +11,19 @@
 #include <stdint.h>
 #include <pthread.h>
 
+/* exported entry points: i_<board>_<name>, returning 0 or an error code */
+#if defined(BOARD_PCI1710)
+#define BOARD_NAME "PCI1710"
+#define F(name) i_PCI1710_##name
+#elif defined(BOARD_PCI1712)
+#define BOARD_NAME "PCI1712"
+#define F(name) i_PCI1712_##name
+#else
+#define BOARD_NAME "PCIe1711"
+#define F(name) i_PCIe1711_##name
+#endif
 #define EXPORT __attribute__((visibility("default")))
+#define API EXPORT int16_t
 
 #define SIM_MODULES 4
 #define SIM_COUNTS_PER_TICK 100
@@ -120,22 +132,13 @@ typedef struct
 
 extern sim_board sim;
 
-/* board access; each call locks the board, sim_end unlocks it and hands back the code */
-int sim_open(uint8_t index, void **handle);
-int sim_close(void *handle);
-int sim_set_routine(void *handle, void *routine);
+/* board access for an entry point: locks the board and checks the handle (and the module);
+   sim_end unlocks it and hands back the code */
 int sim_begin(void *handle);
 int sim_begin_module(void *handle, uint8_t module, sim_module **m);
 int sim_end(int code);
 
 /* one line on standard error for an output nobody can see otherwise */
 void sim_report(uint8_t module, const char *format, ...);
-
-/* SinCos */
-int sim_sincos_channel(void *handle, uint8_t module, uint8_t channel, int needInit, sim_sincos **s);
-int sim_sincos_max_frequency(uint32_t resolution, uint32_t *frequency);
-
-/* digital acquisition */
-int sim_start_acquisition(sim_module *m, uint32_t periodUs, uint32_t count);
 
 #endif
