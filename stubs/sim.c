@@ -425,13 +425,14 @@ API F(InitCounter)(void *handle, uint8_t module, uint8_t range, uint8_t mode1, u
         r = SIM_BAD_PARAMETER;
     if (r == SIM_OK)
     {
+        /* a new initialisation starts the counter and all its functions afresh */
+        memset(&m->counterInit, 0, offsetof(sim_module, filterClock) - offsetof(sim_module, counterInit));
         m->counterInit = 1;
         m->range = range;
         m->mode[0] = mode1;
         m->option[0] = option1;
         m->mode[1] = mode2;
         m->option[1] = option2;
-        m->counter[0] = m->counter[1] = 0;
     }
     return sim_end(r);
 }
