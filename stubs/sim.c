@@ -18,6 +18,7 @@
 #define SIM_EVENTS 1024
 
 sim_board sim = { .name = BOARD_NAME, .lock = PTHREAD_MUTEX_INITIALIZER };
+__thread int sim_lastError;
 
 static sim_handle handles[SIM_HANDLES];
 static pthread_t thread;
@@ -60,6 +61,7 @@ int sim_begin_module(void *handle, uint8_t module, sim_module **m)
 
 int sim_end(int code)
 {
+    sim_lastError = code;
     pthread_mutex_unlock(&sim.lock);
     return code;
 }
@@ -436,7 +438,7 @@ API F(InitCounter)(void *handle, uint8_t module, uint8_t range, uint8_t mode1, u
     return sim_end(r);
 }
 
-static int counter_module(void *handle, uint8_t module, sim_module **m)
+int counter_module(void *handle, uint8_t module, sim_module **m)
 {
     int r = sim_begin_module(handle, module, m);
     if (r == SIM_OK && !(*m)->counterInit)

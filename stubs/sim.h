@@ -131,12 +131,15 @@ typedef struct
 } sim_board;
 
 extern sim_board sim;
+extern __thread int sim_lastError;  /* code of the last call on this thread, for GetLastError */
 
 /* board access for an entry point: locks the board and checks the handle (and the module);
    sim_end unlocks it and hands back the code */
 int sim_begin(void *handle);
 int sim_begin_module(void *handle, uint8_t module, sim_module **m);
 int sim_end(int code);
+/* sim_begin_module, and the counter must be initialised */
+int counter_module(void *handle, uint8_t module, sim_module **m);
 
 /* one line on standard error for an output nobody can see otherwise */
 void sim_report(uint8_t module, const char *format, ...);
