@@ -398,7 +398,7 @@ namespace SinCosTrigger
                 {
                     LIVSource.Text = "FM Channel 1";
                 }
-                if ((args.interruptSource & 0x20) == 0x20)
+                if ((args.interruptSource & 0x40) == 0x40)
                 {
                     LIVSource.Text = "Other channel latched";
                 }
