@@ -55,6 +55,7 @@ namespace CounterLatchInterrupt
             this.strobeACombo = new System.Windows.Forms.ComboBox();
             this.stopButton = new System.Windows.Forms.Button();
             this.startButton = new System.Windows.Forms.Button();
+            this.clearButton = new System.Windows.Forms.Button();
             this.infoGroup = new System.Windows.Forms.GroupBox();
             this.label7 = new System.Windows.Forms.Label();
             this.counter1CurrentValue = new System.Windows.Forms.Label();
@@ -377,6 +378,15 @@ namespace CounterLatchInterrupt
             this.startButton.Text = "Start the sample";
             this.startButton.Click += new System.EventHandler(this.startButton_Click);
             // 
+            // clearButton
+            // 
+            this.clearButton.Location = new System.Drawing.Point(155, 600);
+            this.clearButton.Name = "clearButton";
+            this.clearButton.Size = new System.Drawing.Size(176, 24);
+            this.clearButton.TabIndex = 6;
+            this.clearButton.Text = "Clear counter";
+            this.clearButton.Click += new System.EventHandler(this.clearButton_Click);
+            // 
             // infoGroup
             // 
             this.infoGroup.Controls.Add(this.label7);
@@ -570,10 +580,11 @@ namespace CounterLatchInterrupt
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(487, 605);
+            this.ClientSize = new System.Drawing.Size(487, 637);
             this.Controls.Add(this.infoGroup);
             this.Controls.Add(this.stopButton);
             this.Controls.Add(this.startButton);
+            this.Controls.Add(this.clearButton);
             this.Controls.Add(this.latchGroup);
             this.Controls.Add(this.counterGroup);
             this.Controls.Add(this.descGroup);
@@ -607,6 +618,7 @@ namespace CounterLatchInterrupt
         private System.Windows.Forms.Label strobeALabel;
         private System.Windows.Forms.Button stopButton;
         private System.Windows.Forms.Button startButton;
+        private System.Windows.Forms.Button clearButton;
         private System.Windows.Forms.GroupBox infoGroup;
         private System.Windows.Forms.Label modNumLabel;
         private System.Windows.Forms.ComboBox modNumCombo;
