@@ -14,7 +14,7 @@
 #include <string.h>
 #include <unistd.h>
 
-#define SIM_HANDLES 64
+#define SIM_HANDLES 256
 #define SIM_EVENTS 1024
 
 sim_board sim = { .name = BOARD_NAME, .lock = PTHREAD_MUTEX_INITIALIZER };
