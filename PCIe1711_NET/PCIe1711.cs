@@ -104,10 +104,7 @@ namespace PCIe1711_NET
             interruptEventArgs.size = argsSize;
             interruptEventArgs.args = new uint[argsSize];
 
-            if (argsSize != 0)
-            {
-                Marshal.Copy(args, tampon, 0, (int)(argsSize * 4));
-            }
+            Marshal.Copy(args, tampon, 0, (int)(argsSize * 4));
 
             for (int i = 0; i < argsSize; i++)
             {
