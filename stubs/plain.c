@@ -1,8 +1,9 @@
 /*
  * STAND-IN, NOT THE VENDOR'S DRIVER: the plain calls of the simulated boards (see sim.h and
  * STANDIN.md): board data and EEPROM, counter statuses, timers, TTL I/O, SSI and more PWM calls,
- * and ETM (PCI1710). Each call checks handle, module and numbers, keeps what it is given and hands
- * it back; a measured value is the module's simulated encoder count.
+ * ETM (PCI1710), PI cyclic acquisition, BiSS and EnDat 2.2 (PCI1712). Each call checks handle,
+ * module and numbers, keeps what it is given and hands it back; a measured value is the module's
+ * simulated encoder count.
  */
 #include "sim.h"
 
@@ -11,6 +12,9 @@
 /* entry points of sim.c that calls here build on */
 API F(OpenBoardViaIndex)(uint8_t index, void **handle);
 API F(GetPWMStatus)(void *handle, uint8_t module, uint8_t pwm, uint8_t *outputStatus, uint8_t *externGateStatus);
+API F(ReadDigitalInputs)(void *handle, uint8_t module, uint8_t *inputs);
+API F(SetDigitalOutputsOn)(void *handle, uint8_t module, uint8_t outputs);
+API F(SetDigitalOutputsOff)(void *handle, uint8_t module, uint8_t outputs);
 
 #ifdef BOARD_PCI1710
 /* PCI1710_NET hands raw data arrays over as `out uint`: room for one word only */
@@ -25,6 +29,18 @@ typedef struct
     uint8_t edge, trigger, cycle, firstTrigger, irq;
 } plain_etm;
 
+#define BISS_SLAVES 8
+#define BISS_REGISTERS 128
+#define ENDAT_PARAMETERS 16
+
+typedef struct
+{
+    int init;
+    uint32_t frequency, memoryArea, additionalMrs[2];
+    uint8_t additional, parameters;
+    uint32_t parameter[ENDAT_PARAMETERS][3];    /* MRS code, address, value */
+} plain_endat;
+
 typedef struct
 {
     uint8_t ttlDirection[4], ttl[4];    /* ports A-D: 1 output; channel bits */
@@ -35,6 +51,12 @@ typedef struct
     uint8_t etmClock, etmUnit;
     uint32_t etmTiming;
     plain_etm etm[2];
+    int bissInit;
+    uint16_t bissDivisor[2];                    /* sensor data, register data */
+    uint8_t bissMode[4], bissSlaves;            /* BiSS/SSI and BiSS mode of channels 0 and 1 */
+    uint8_t bissSlave[5][BISS_SLAVES];          /* channel, data length, option, CRC polynomial, CRC invert */
+    uint8_t bissRegister[BISS_SLAVES][BISS_REGISTERS];
+    plain_endat endat[2];
 } plain_module;
 
 static plain_module plain[SIM_MODULES];
@@ -702,5 +724,335 @@ API F(ConvertETMValue)(void *handle, uint8_t module, uint32_t value, uint32_t *h
         *millisecond = ns / 1000000 % 1000, *microsecond = ns / 1000 % 1000, *nanosecond = ns % 1000;
     }
     return sim_end(r);
+}
+#else
+/* ---------------------------------------------------------------- measured values */
+
+/* a measured value of the module: its encoder count, in one word or in a low and a high word */
+static void encoder_words(uint8_t module, uint32_t *low, uint32_t *high)
+{
+    *low = (uint32_t)sim.module[module].encoder;
+    if (high)
+        *high = (uint32_t)(sim.module[module].encoder >> 32);
+}
+
+/* ---------------------------------------------------------------- PI cyclic acquisition (the board) */
+
+static struct
+{
+    int init, running;
+    uint32_t triggerSource, risingEdges, fallingEdges, timerValue, timerMode, acquisitions, perInterrupt;
+    uint8_t extensionPins;
+} pi;
+
+/* locks the board, checks the handle and, with needInit, that the acquisition was initialised */
+static int pi_begin(void *handle, int needInit)
+{
+    int r = sim_begin(handle);
+    return r == SIM_OK && needInit && !pi.init ? SIM_NOT_INITIALISED : r;
+}
+
+API F(PI_InitCyclicAcquisition)(void *handle, uint32_t triggerSource, uint32_t risingEdges, uint32_t fallingEdges,
+    uint32_t timerValue, uint32_t timerMode, uint32_t acquisitions, uint32_t perInterrupt)
+{
+    int r = pi_begin(handle, 0);
+    if (r == SIM_OK)
+    {
+        pi.init = 1, pi.running = 0, pi.triggerSource = triggerSource, pi.risingEdges = risingEdges, pi.fallingEdges = fallingEdges;
+        pi.timerValue = timerValue, pi.timerMode = timerMode, pi.acquisitions = acquisitions, pi.perInterrupt = perInterrupt;
+    }
+    return sim_end(r);
+}
+
+/* starts (1), stops (0) or releases (-1) the acquisition */
+static int16_t pi_run(void *handle, int run)
+{
+    int r = pi_begin(handle, 1);
+    if (r == SIM_OK)
+        pi.running = run > 0, pi.init = run >= 0;
+    return sim_end(r);
+}
+
+API F(PI_StartCyclicAcquisition)(void *handle)
+{
+    return pi_run(handle, 1);
+}
+
+API F(PI_StopCyclicAcquisition)(void *handle)
+{
+    return pi_run(handle, 0);
+}
+
+API F(PI_ReleaseCyclicAcquisition)(void *handle)
+{
+    return pi_run(handle, -1);
+}
+
+/* a PI value or duration: the encoder count of module 0 */
+static int16_t pi_measure(void *handle, uint32_t *value)
+{
+    int r = pi_begin(handle, 1);
+    if (r == SIM_OK)
+        encoder_words(0, value, NULL);
+    return sim_end(r);
+}
+
+/* the wrapper hands one word over (`out uint`), whatever the size: one value is read */
+EXPORT int32_t L(PI_ReadData)(void *handle, uint32_t size, uint32_t *data)
+{
+    return size == 0 ? SIM_BAD_PARAMETER : pi_measure(handle, data);
+}
+
+API F(PI_ReadAcquisitionDuration)(void *handle, uint32_t *value)
+{
+    return pi_measure(handle, value);
+}
+
+API F(PI_ReadGatedAcquisitionDuration)(void *handle, uint32_t *value)
+{
+    return pi_measure(handle, value);
+}
+
+API F(PI_EnableDisableExtensionCardsPins)(void *handle, uint8_t value)
+{
+    int r = pi_begin(handle, 0);
+    if (r == SIM_OK)
+        pi.extensionPins = value;
+    return sim_end(r);
+}
+
+/* the digital inputs of the four modules (8 bits each), which read their digital outputs back */
+API F(PI_ReadDigitalInputs)(void *handle, uint32_t *value)
+{
+    uint32_t inputs = 0;
+    int i, r = pi_begin(handle, 0);
+    for (i = 0; i < SIM_MODULES; i++)
+        inputs |= (uint32_t)sim.module[i].outputs << (8 * i);
+    if (r == SIM_OK)
+        *value = inputs;
+    return sim_end(r);
+}
+
+/* ---------------------------------------------------------------- digital inputs E-G, output H */
+
+/* inputs E, F, G read outputs H, A, B back, like ReadDigitalInputs */
+API F(ReadInputsEFG)(void *handle, uint8_t module, uint8_t *value)
+{
+    return F(ReadDigitalInputs)(handle, module, value);
+}
+
+API F(WriteOutputH)(void *handle, uint8_t module, uint8_t value)
+{
+    uint8_t outputs;
+    int16_t r = F(ReadDigitalInputs)(handle, module, &outputs);
+    if (r != SIM_OK)
+        return r;
+    return value ? F(SetDigitalOutputsOn)(handle, module, outputs | 1) : F(SetDigitalOutputsOff)(handle, module, 1);
+}
+
+/* ---------------------------------------------------------------- BiSS (single cycle) */
+
+/* locks the board and checks a slave (below the number InitSingleCycle set) of the module */
+static int biss_slave(void *handle, uint8_t module, uint8_t slave, plain_module **p)
+{
+    sim_module *m;
+    int r = module_n(handle, module, 0, 1, &m, p);
+    if (r == SIM_OK && !(*p)->bissInit)
+        r = SIM_NOT_INITIALISED;
+    return r == SIM_OK && slave >= (*p)->bissSlaves ? SIM_BAD_PARAMETER : r;
+}
+
+API F(BissMasterInitSingleCycle)(void *handle, uint8_t module, uint16_t sensorDivisor, uint16_t registerDivisor,
+    uint8_t channel0Ssi, uint8_t channel0Mode, uint8_t channel1Ssi, uint8_t channel1Mode, uint8_t slaves,
+    uint8_t *channel, uint8_t *dataLength, uint8_t *option, uint8_t *crcPolynom, uint8_t *crcInvert)
+{
+    const uint8_t *settings[5] = { channel, dataLength, option, crcPolynom, crcInvert };
+    sim_module *m;
+    plain_module *p;
+    int i, r = module_n(handle, module, slaves - 1, BISS_SLAVES, &m, &p);     /* 1 to 8 slaves */
+    for (i = 0; r == SIM_OK && i < 5; i++)
+        r = settings[i] ? SIM_OK : SIM_BAD_PARAMETER;
+    for (i = 0; r == SIM_OK && i < slaves; i++)
+        r = channel[i] > 1 ? SIM_BAD_PARAMETER : SIM_OK;
+    for (i = 0; r == SIM_OK && i < 5; i++)
+        memcpy(p->bissSlave[i], settings[i], slaves);
+    if (r == SIM_OK)
+    {
+        p->bissInit = 1, p->bissSlaves = slaves, p->bissDivisor[0] = sensorDivisor, p->bissDivisor[1] = registerDivisor;
+        p->bissMode[0] = channel0Ssi, p->bissMode[1] = channel0Mode, p->bissMode[2] = channel1Ssi, p->bissMode[3] = channel1Mode;
+    }
+    return sim_end(r);
+}
+
+/* the position a slave sends: the module's encoder count */
+API F(BissMasterSingleCycleDataRead)(void *handle, uint8_t module, uint8_t slave, uint32_t *low, uint32_t *high)
+{
+    plain_module *p;
+    int r = biss_slave(handle, module, slave, &p);
+    if (r == SIM_OK)
+        encoder_words(module, low, high);
+    return sim_end(r);
+}
+
+/* size registers of a slave from address on, written from or read into data */
+static int16_t biss_registers(void *handle, uint8_t module, uint8_t slave, uint8_t address, uint8_t size, uint8_t *data, int write)
+{
+    plain_module *p;
+    int r = biss_slave(handle, module, slave, &p);
+    if (r == SIM_OK && (!data || address + size > BISS_REGISTERS))
+        r = SIM_BAD_PARAMETER;
+    if (r == SIM_OK && write)
+        memcpy(&p->bissRegister[slave][address], data, size);
+    else if (r == SIM_OK)
+        memcpy(data, &p->bissRegister[slave][address], size);
+    return sim_end(r);
+}
+
+API F(BissMasterSingleCycleRegisterRead)(void *handle, uint8_t module, uint8_t slave, uint8_t address, uint8_t size, uint8_t *data)
+{
+    return biss_registers(handle, module, slave, address, size, data, 0);
+}
+
+API F(BissMasterSingleCycleRegisterWrite)(void *handle, uint8_t module, uint8_t slave, uint8_t address, uint8_t size, uint8_t *data)
+{
+    return biss_registers(handle, module, slave, address, size, data, 1);
+}
+
+API F(BissMasterReleaseSingleCycle)(void *handle, uint8_t module)
+{
+    plain_module *p;
+    int r = biss_slave(handle, module, 0, &p);
+    if (r == SIM_OK)
+        p->bissInit = 0;
+    return sim_end(r);
+}
+
+/* ---------------------------------------------------------------- EnDat 2.2 (two channels per module) */
+
+static int endat_of(void *handle, uint8_t module, uint8_t channel, int needInit, plain_endat **e)
+{
+    sim_module *m;
+    plain_module *p;
+    int r = module_n(handle, module, channel, 2, &m, &p);
+    *e = r == SIM_OK ? &p->endat[channel] : NULL;
+    return r == SIM_OK && needInit && !(*e)->init ? SIM_NOT_INITIALISED : r;
+}
+
+API F(EndatInitialiseSensor)(void *handle, uint8_t module, uint8_t channel, uint32_t frequency)
+{
+    plain_endat *e;
+    int r = endat_of(handle, module, channel, 0, &e);
+    if (r == SIM_OK)
+        e->init = 1, e->frequency = frequency, e->additional = 0;
+    return sim_end(r);
+}
+
+/* the simulated sensor has nothing to reset and no errors: checks only */
+API F(EndatSensorReceiveReset)(void *handle, uint8_t module, uint8_t channel)
+{
+    plain_endat *e;
+    return sim_end(endat_of(handle, module, channel, 1, &e));
+}
+
+API F(EndatResetErrorBits)(void *handle, uint8_t module, uint8_t channel)
+{
+    return F(EndatSensorReceiveReset)(handle, module, channel);
+}
+
+API F(EndatGetErrorSources)(void *handle, uint8_t module, uint8_t channel, uint8_t *error1, uint8_t *error2, uint8_t *error3,
+    uint8_t *error4, uint8_t *error7, uint8_t *error8, uint8_t *error9, uint8_t *error10, uint8_t *error11, uint8_t *error12, uint8_t *error13)
+{
+    int16_t r = F(EndatSensorReceiveReset)(handle, module, channel);
+    if (r == SIM_OK)
+        *error1 = *error2 = *error3 = *error4 = *error7 = *error8 = *error9 = *error10 = *error11 = *error12 = *error13 = 0;
+    return r;
+}
+
+static int16_t endat_memory_area(void *handle, uint8_t module, uint8_t channel, uint32_t mrs)
+{
+    plain_endat *e;
+    int r = endat_of(handle, module, channel, 1, &e);
+    if (r == SIM_OK)
+        e->memoryArea = mrs;
+    return sim_end(r);
+}
+
+API F(EndatSelectMemoryArea)(void *handle, uint8_t module, uint8_t channel, uint32_t mrs)
+{
+    return endat_memory_area(handle, module, channel, mrs);
+}
+
+API F(EndatSensorSendPositionAndRecvMemArea)(void *handle, uint8_t module, uint8_t channel, uint32_t mrs)
+{
+    return endat_memory_area(handle, module, channel, mrs);
+}
+
+/* a parameter of the sensor at (MRS code, address): the sensor receives (keeps) it and sends it
+   back; one never received is 0 */
+static int16_t endat_parameter(void *handle, uint8_t module, uint8_t channel, uint32_t mrs, uint32_t address, uint32_t *value, int receive)
+{
+    plain_endat *e;
+    int i, r = endat_of(handle, module, channel, 1, &e);
+    for (i = 0; r == SIM_OK && i < e->parameters && (e->parameter[i][0] != mrs || e->parameter[i][1] != address); i++)
+        ;
+    if (r == SIM_OK && receive && i == ENDAT_PARAMETERS)
+        r = SIM_BAD_PARAMETER;
+    if (r == SIM_OK && receive)
+    {
+        e->parameter[i][0] = mrs, e->parameter[i][1] = address, e->parameter[i][2] = *value;
+        e->parameters += i == e->parameters;
+    }
+    else if (r == SIM_OK)
+        *value = i < e->parameters ? e->parameter[i][2] : 0;
+    return sim_end(r);
+}
+
+API F(EndatSensorSendParameter)(void *handle, uint8_t module, uint8_t channel, uint32_t mrs, uint32_t address, uint32_t *value)
+{
+    return endat_parameter(handle, module, channel, mrs, address, value, 0);
+}
+
+API F(EndatSensorReceiveParameter)(void *handle, uint8_t module, uint8_t channel, uint32_t mrs, uint32_t address, uint32_t value)
+{
+    return endat_parameter(handle, module, channel, mrs, address, &value, 1);
+}
+
+API F(EndatSelectAdditionalData)(void *handle, uint8_t module, uint8_t channel, uint8_t count, uint32_t mrs1, uint32_t mrs2)
+{
+    plain_endat *e;
+    int r = endat_of(handle, module, channel, 1, &e);
+    if (r == SIM_OK && count > 2)
+        r = SIM_BAD_PARAMETER;
+    if (r == SIM_OK)
+        e->additional = count, e->additionalMrs[0] = mrs1, e->additionalMrs[1] = mrs2;
+    return sim_end(r);
+}
+
+/* the position (the module's encoder count, 32 bits) and, with info, the additional data words
+   selected (each the MRS code it was selected with; 0 where none) */
+static int16_t endat_position(void *handle, uint8_t module, uint8_t channel, uint32_t *low, uint32_t *high, uint32_t *size, uint32_t *info)
+{
+    plain_endat *e;
+    int i, r = endat_of(handle, module, channel, 1, &e);
+    if (r == SIM_OK)
+        encoder_words(module, low, high), *size = 32;
+    for (i = 0; r == SIM_OK && info && i < 2; i++)
+        info[i] = i < e->additional ? e->additionalMrs[i] : 0;
+    return sim_end(r);
+}
+
+API F(EndatSensorSendPositionValue)(void *handle, uint8_t module, uint8_t channel, uint32_t *low, uint32_t *high, uint32_t *size)
+{
+    return endat_position(handle, module, channel, low, high, size, NULL);
+}
+
+API F(EndatSensorSendPositionValueWithAdditionalData)(void *handle, uint8_t module, uint8_t channel, uint32_t *low, uint32_t *high,
+    uint32_t *size, uint32_t *info1, uint32_t *info2)
+{
+    uint32_t info[2];
+    int16_t r = endat_position(handle, module, channel, low, high, size, info);
+    if (r == SIM_OK)
+        *info1 = info[0], *info2 = info[1];
+    return r;
 }
 #endif

@@ -11,16 +11,19 @@
 #include <stdint.h>
 #include <pthread.h>
 
-/* exported entry points: i_<board>_<name>, returning 0 or an error code */
+/* exported entry points: i_<board>_<name> (l_<board>_<name> returning int32_t), returning 0 or an error code */
 #if defined(BOARD_PCI1710)
 #define BOARD_NAME "PCI1710"
 #define F(name) i_PCI1710_##name
+#define L(name) l_PCI1710_##name
 #elif defined(BOARD_PCI1712)
 #define BOARD_NAME "PCI1712"
 #define F(name) i_PCI1712_##name
+#define L(name) l_PCI1712_##name
 #else
 #define BOARD_NAME "PCIe1711"
 #define F(name) i_PCIe1711_##name
+#define L(name) l_PCIe1711_##name
 #endif
 #define EXPORT __attribute__((visibility("default")))
 #define API EXPORT int16_t
