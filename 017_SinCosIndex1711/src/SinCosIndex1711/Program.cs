@@ -5,9 +5,6 @@ namespace SinCosIndex
 {
     static class Program
     {
-        /// <summary>
-        /// The main entry point for the application.
-        /// </summary>
         [STAThread]
         static void Main()
         {

@@ -5,9 +5,6 @@ namespace Digital_Outputs
 {
     static class Program
     {
-        /// <summary>
-        /// The main entry point for the application.
-        /// </summary>
         [STAThread]
         static void Main()
         {
