@@ -291,18 +291,12 @@ static void tick(void)
     }
 }
 
-typedef struct
+/* calls the interrupt routine of every handle that set one with each event of the tick, outside
+   the board lock (only the simulation thread writes the events) */
+static void *dispatch(void *unused)
 {
-    sim_event *list;
-    int count;
-} sim_batch;
-
-/* calls the interrupt routine of every handle that set one, outside the board lock */
-static void *dispatch(void *batch)
-{
-    sim_event *list = ((sim_batch *)batch)->list;
-    int e, h, count = ((sim_batch *)batch)->count;
-    for (e = 0; e < count; e++)
+    int e, h;
+    for (e = 0; e < eventCount; e++)
     {
         for (h = 0; h < SIM_HANDLES; h++)
         {
@@ -311,22 +305,20 @@ static void *dispatch(void *batch)
                 continue;
 #ifdef BOARD_PCI1710
             ((void (*)(void *, uint32_t, uint32_t, uint32_t, uint32_t, uint32_t *))routine)
-                (&handles[h], 0, list[e].source, list[e].mask, list[e].size, list[e].args);
+                (&handles[h], 0, events[e].source, events[e].mask, events[e].size, events[e].args);
 #else
             ((void (*)(void *, uint8_t, uint32_t, uint32_t, uint32_t *, uint32_t))routine)
-                (&handles[h], 0, list[e].source, list[e].mask, list[e].args, list[e].size);
+                (&handles[h], 0, events[e].source, events[e].mask, events[e].args, events[e].size);
 #endif
         }
     }
-    return batch;
+    return unused;
 }
 
 /* The routines run on a short-lived thread of their own: a thread that entered the runtime
    and stays alive would keep the program from ending. */
 static void *run(void *unused)
 {
-    static sim_event pending[SIM_EVENTS];
-    sim_batch batch = { pending, 0 };
     pthread_t caller;
     int e, routines;
     for (;;)
@@ -335,19 +327,14 @@ static void *run(void *unused)
         pthread_mutex_lock(&sim.lock);
         eventCount = 0;
         tick();
-        batch.count = eventCount;
-        memcpy(pending, events, eventCount * sizeof(sim_event));
         for (e = 0, routines = 0; e < SIM_HANDLES; e++)
             routines |= handles[e].routine != NULL;
         pthread_mutex_unlock(&sim.lock);
-        for (e = 0; e < batch.count; e++)
-            if (pending[e].args == events[e].small)
-                pending[e].args = pending[e].small;
-        if (batch.count > 0 && routines && pthread_create(&caller, NULL, dispatch, &batch) == 0)
+        if (eventCount > 0 && routines && pthread_create(&caller, NULL, dispatch, NULL) == 0)
             pthread_join(caller, NULL);
-        for (e = 0; e < batch.count; e++)
-            if (pending[e].args != pending[e].small)
-                free(pending[e].args);
+        for (e = 0; e < eventCount; e++)
+            if (events[e].args != events[e].small)
+                free(events[e].args);
     }
     return unused;
 }
