@@ -25,7 +25,7 @@ namespace Tests
         [Fact]
         public void SinCosComparePeriodicallyCountsModuloEventsThenOneAbsoluteEventAfterStopAndStart()
         {
-            Use(new CompareForm(), form =>
+            Ui.Use(new CompareForm(), form =>
             {
                 Select(form, 1, 1, 19);
                 Ui.Find<TextBox>(form, "TBCompareValue").Text = "3000";
@@ -49,7 +49,7 @@ namespace Tests
         [Fact]
         public void SinCosComparePeriodicallyReportsARefusedCompareAndAChannelReleasedWhileRunning()
         {
-            Use(new CompareForm(), form =>
+            Ui.Use(new CompareForm(), form =>
             {
                 Button start = Ui.Find<Button>(form, "BStart");
                 Select(form, 0, 1, 7);
@@ -74,7 +74,7 @@ namespace Tests
         [Fact]
         public void SinCosIndexLatchesOnceARevolutionClearingEachTimeOrLatchesOnlyOnce()
         {
-            Use(new IndexForm(), each => Use(new IndexForm(), once =>
+            Ui.Use(new IndexForm(), each => Ui.Use(new IndexForm(), once =>
             {
                 Select(each, 2, 0, 25);
                 Select(once, 2, 1, 0);
@@ -95,7 +95,7 @@ namespace Tests
         [Fact]
         public void SinCosReadShowsItsWholeLayoutThenReadsClearsStopsAndStartsAgain()
         {
-            Use(new ReadForm(), form =>
+            Ui.Use(new ReadForm(), form =>
             {
                 foreach (Control c in All(form))
                     Assert.True(c.Visible && c.Text != "" && !c.Size.IsEmpty && c.Parent.ClientRectangle.Contains(c.Bounds), c.Name);
@@ -120,7 +120,7 @@ namespace Tests
         [Fact]
         public void CounterCompareLogicModuloInterruptsAtEachMultipleOnBothCountersClearsAndStops()
         {
-            Use(new CounterCompareForm(), form =>
+            Ui.Use(new CounterCompareForm(), form =>
             {
                 Ui.Find<ComboBox>(form, "modNumCombo").SelectedIndex = 1;
                 Ui.Find<ComboBox>(form, "modRangeCombo").SelectedIndex = 1;
@@ -142,7 +142,7 @@ namespace Tests
         [Fact]
         public void CounterIndexInterruptsOnceARevolutionOnlyWithTheIndexEnabled()
         {
-            Use(new CounterIndexForm(), form =>
+            Ui.Use(new CounterIndexForm(), form =>
             {
                 CheckBox index = Ui.Find<CheckBox>(form, "En_index");
                 Ui.Find<ComboBox>(form, "modNumCombo").SelectedIndex = 2;
@@ -165,23 +165,6 @@ namespace Tests
             });
         }
 
-        // shows the form, runs the job and closes the form (its FormClosing releases what it started)
-        static void Use<T>(T form, Action<T> job) where T : Form
-        {
-            using (form)
-            {
-                Ui.Open(form);
-                try
-                {
-                    job(form);
-                }
-                finally
-                {
-                    form.Close();
-                }
-            }
-        }
-
         static void Click(Form form, string button)
         {
             Ui.Find<Button>(form, button).PerformClick();
@@ -195,11 +178,9 @@ namespace Tests
             Ui.Find<ComboBox>(form, "CBResolution").SelectedIndex = resolution;
         }
 
-        // the number a label shows, -1 while it shows none
         static long N(Form form, string label)
         {
-            long value;
-            return long.TryParse(Ui.Find<Label>(form, label).Text, out value) ? value : -1;
+            return Ui.Number(Ui.Find<Label>(form, label));
         }
 
         // a raw value, checking that the value beside it is raw × step value (parsed as the program does)

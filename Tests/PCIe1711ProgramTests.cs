@@ -22,26 +22,6 @@ namespace Tests
     // forms on modules 1 to 3, the acquisition on module 3; each test stops what it started.
     public class PCIe1711ProgramTests
     {
-        static long N(Label label)
-        {
-            long n;
-            return long.TryParse(label.Text, out n) ? n : -1;
-        }
-
-        // runs a test on an open form and closes the form, also when the test fails
-        static void Run<T>(T form, Action<T> test) where T : Form
-        {
-            try
-            {
-                test(form);
-            }
-            finally
-            {
-                if (!form.IsDisposed)
-                    form.Close();
-            }
-        }
-
         // starts a SinCos form and waits for `count` interrupts of `type` from module 0; checks the
         // values shown (step value read through Convert.ToDouble, as the form reads it) and gives
         // the raw values seen on the way
@@ -54,16 +34,16 @@ namespace Tests
             Ui.Find<Button>(form, "BStart").PerformClick();
             Assert.True(Ui.WaitFor(() =>
             {
-                if (N(raw) >= 0 && (seen.Count == 0 || seen[seen.Count - 1] != N(raw)))
-                    seen.Add(N(raw));
-                return N(counter) >= count;
+                if (Ui.Number(raw) >= 0 && (seen.Count == 0 || seen[seen.Count - 1] != Ui.Number(raw)))
+                    seen.Add(Ui.Number(raw));
+                return Ui.Number(counter) >= count;
             }, milliseconds));
             Assert.Equal(type, Ui.Find<Label>(form, "LIVType" + type).Text);
             Assert.Equal("Module 0", Ui.Find<Label>(form, "LIVSource").Text);
             Assert.Equal((seen.Last() * step).ToString(), Ui.Find<Label>(form, "LIVValue").Text);
             string before = current.Text;
             Assert.True(Ui.WaitFor(() => current.Text != before, 1000));
-            Assert.Equal((N(current) * step).ToString(), Ui.Find<Label>(form, "LCVValue").Text);
+            Assert.Equal((Ui.Number(current) * step).ToString(), Ui.Find<Label>(form, "LCVValue").Text);
             return seen;
         }
 
@@ -89,7 +69,7 @@ namespace Tests
         [Fact]
         public void SinCosTriggerInterruptsEveryCountChosenEdges()
         {
-            Run(Ui.Open(new SinCosTrigger::SinCosTrigger.SinCosTrigger()), form =>
+            Ui.Use(new SinCosTrigger::SinCosTrigger.SinCosTrigger(), form =>
             {
                 Label counter = Ui.Find<Label>(form, "LIVCounter");
                 Ui.Find<TextBox>(form, "TBTriggerCounterValue").Text = "20";
@@ -105,7 +85,7 @@ namespace Tests
         [Fact]
         public void SinCosCompareInterruptsAtEachMultipleOrOnceAtTheValue()
         {
-            Run(Ui.Open(new SinCosCompare::SinCosCompare.SinCosCompare()), form =>
+            Ui.Use(new SinCosCompare::SinCosCompare.SinCosCompare(), form =>
             {
                 Label counter = Ui.Find<Label>(form, "LIVCounter"), current = Ui.Find<Label>(form, "LCVRawValue");
                 Ui.Find<ComboBox>(form, "CBResolution").SelectedIndex = 25;
@@ -118,7 +98,7 @@ namespace Tests
 
                 Ui.Find<RadioButton>(form, "RBCompareAbsoluteMode").Checked = true;
                 Assert.Equal(new long[] { 1500 }, Interrupts(form, "Compare", 1, 1000));
-                Assert.True(Ui.WaitFor(() => N(current) > 3100, 1000));
+                Assert.True(Ui.WaitFor(() => Ui.Number(current) > 3100, 1000));
                 Ui.Pump(50);
                 Assert.Equal("1", counter.Text);
                 Stop(form, "BStart", "BStop", counter);
@@ -128,12 +108,12 @@ namespace Tests
         [Fact]
         public void SinCosIndexInterruptsEachRevolutionAndClearsThePosition()
         {
-            Run(Ui.Open(new SinCosIndex::SinCosIndex.SinCosIndex()), form =>
+            Ui.Use(new SinCosIndex::SinCosIndex.SinCosIndex(), form =>
             {
                 Ui.Find<RadioButton>(form, "RBActionEachTime").Checked = true;
                 // latched and cleared at each index: from the second on, one revolution of 10000 counts
                 Assert.Equal(10000, Interrupts(form, "Index", 2, 2500).Last());
-                Assert.InRange(N(Ui.Find<Label>(form, "LCVRawValue")), 0, 9999);
+                Assert.InRange(Ui.Number(Ui.Find<Label>(form, "LCVRawValue")), 0, 9999);
                 Stop(form, "BStart", "BStop", Ui.Find<Label>(form, "LIVCounter"));
             });
         }
@@ -141,13 +121,13 @@ namespace Tests
         [Fact]
         public void SinCosIndexLatchingOneTimeKeepsThePosition()
         {
-            Run(Ui.Open(new SinCosIndex::SinCosIndex.SinCosIndex()), form =>
+            Ui.Use(new SinCosIndex::SinCosIndex.SinCosIndex(), form =>
             {
                 Label counter = Ui.Find<Label>(form, "LIVCounter"), current = Ui.Find<Label>(form, "LCVRawValue");
                 Ui.Find<RadioButton>(form, "RBLatch").Checked = true;
                 long latched = Interrupts(form, "Index", 1, 1500).Last();
                 // past the next index: the position was not cleared and no second interrupt came
-                Assert.True(Ui.WaitFor(() => N(current) > latched + 10000, 1500));
+                Assert.True(Ui.WaitFor(() => Ui.Number(current) > latched + 10000, 1500));
                 Ui.Pump(50);
                 Assert.Equal("1", counter.Text);
                 Stop(form, "BStart", "BStop", counter);
@@ -157,7 +137,7 @@ namespace Tests
         // a start the board refuses: the form says why and stays ready to start
         static void Refused(Form form, string control, string text, string message)
         {
-            Run(Ui.Open(form), _ =>
+            Ui.Use(form, _ =>
             {
                 Ui.Find<Control>(form, control).Text = text;
                 Assert.Equal(new[] { message }, Ui.MessageBoxes(() => Ui.Find<Button>(form, "BStart").PerformClick()));
@@ -176,7 +156,7 @@ namespace Tests
         [Fact]
         public void CounterCompareLogicModuloIntervalInterruptsAtMultiplesInsideTheShiftedInterval()
         {
-            Run(Ui.Open(new CounterCompareLogicModuloInterval::CounterCompareLogicInterrupt.CounterCompareLogicModuloInterrupt()), form =>
+            Ui.Use(new CounterCompareLogicModuloInterval::CounterCompareLogicInterrupt.CounterCompareLogicModuloInterrupt(), form =>
             {
                 Label value = Ui.Find<Label>(form, "cnt1ValueLabel2"), at = Ui.Find<Label>(form, "counterValIntPoint");
                 Ui.Find<ComboBox>(form, "modNumCombo").SelectedIndex = 1;
@@ -187,13 +167,13 @@ namespace Tests
                 HashSet<long> points = new HashSet<long>();
                 Ui.Find<Button>(form, "startButton").PerformClick();
                 // counting up from 0: multiples of 1000 from 3000 + 1000 to 6000 + 1000 only
-                Assert.True(Ui.WaitFor(() => { points.Add(N(at)); return N(value) > 8000; }, 2000));
+                Assert.True(Ui.WaitFor(() => { points.Add(Ui.Number(at)); return Ui.Number(value) > 8000; }, 2000));
                 Assert.All(points, point => Assert.True(point <= 0 || point % 1000 == 0 && point >= 4000 && point <= 7000));
                 Assert.Equal("7000", at.Text);
                 Assert.Equal("4", Ui.Find<Label>(form, "interruptCntLabel2").Text);
 
                 Ui.Find<Button>(form, "clearButton").PerformClick();
-                Assert.True(Ui.WaitFor(() => N(value) < 2000, 1000));
+                Assert.True(Ui.WaitFor(() => Ui.Number(value) < 2000, 1000));
                 Ui.Find<Button>(form, "stopButton").PerformClick();
                 Assert.True(Ui.Find<Button>(form, "startButton").Enabled);
             });
@@ -202,7 +182,7 @@ namespace Tests
         [Fact]
         public void CounterCompareLogicModuloIntervalRefusesACompareValueOfZero()
         {
-            Run(Ui.Open(new CounterCompareLogicModuloInterval::CounterCompareLogicInterrupt.CounterCompareLogicModuloInterrupt()), form =>
+            Ui.Use(new CounterCompareLogicModuloInterval::CounterCompareLogicInterrupt.CounterCompareLogicModuloInterrupt(), form =>
             {
                 // the compare value stays at 0 unless set; the form closes on the error
                 Ui.Find<ComboBox>(form, "modNumCombo").SelectedIndex = 1;
@@ -215,17 +195,17 @@ namespace Tests
         [Fact]
         public void CounterLatchInterruptCountsFourStrobeAPulsesToOneOfStrobeB()
         {
-            Run(Ui.Open(new CounterLatchInterrupt::CounterLatchInterrupt.CounterLatchInterrupt()), form =>
+            Ui.Use(new CounterLatchInterrupt::CounterLatchInterrupt.CounterLatchInterrupt(), form =>
             {
                 Label a = Ui.Find<Label>(form, "interruptACntLabel2"), b = Ui.Find<Label>(form, "interruptBCntLabel2");
                 Ui.Find<ComboBox>(form, "modNumCombo").SelectedIndex = 2;
                 Ui.Find<Button>(form, "startButton").PerformClick();
                 // strobe A pulses with each B pulse and three times between
-                Assert.True(Ui.WaitFor(() => N(b) >= 1, 1500));
-                long aAtFirstB = N(a);
-                Assert.True(Ui.WaitFor(() => N(b) >= 2, 1500));
-                Assert.Equal(aAtFirstB + 4, N(a));
-                long latched = N(Ui.Find<Label>(form, "valueLabel2"));
+                Assert.True(Ui.WaitFor(() => Ui.Number(b) >= 1, 1500));
+                long aAtFirstB = Ui.Number(a);
+                Assert.True(Ui.WaitFor(() => Ui.Number(b) >= 2, 1500));
+                Assert.Equal(aAtFirstB + 4, Ui.Number(a));
+                long latched = Ui.Number(Ui.Find<Label>(form, "valueLabel2"));
                 Assert.True(latched > 0 && latched % 100 == 0);
                 Stop(form, "startButton", "stopButton", a);
             });
@@ -234,27 +214,27 @@ namespace Tests
         [Fact]
         public void CounterPatternMatchingRegisterLatchesStrobeAIntoTheChosenRegister()
         {
-            Run(Ui.Open(new CounterPatternMatchingRegister::CounterLatchInterrupt.CounterLatchInterruptRegister()), form =>
+            Ui.Use(new CounterPatternMatchingRegister::CounterLatchInterrupt.CounterLatchInterruptRegister(), form =>
             {
                 Label register1 = Ui.Find<Label>(form, "interruptAReg1CntLabel2"), register4 = Ui.Find<Label>(form, "interruptAReg4CntLabel2"),
                     current = Ui.Find<Label>(form, "counterCurrentValue");
                 Ui.Find<ComboBox>(form, "modNumCombo").SelectedIndex = 3;
                 Ui.Find<Button>(form, "startButton").PerformClick();
-                Assert.True(Ui.WaitFor(() => N(register1) >= 4 && N(Ui.Find<Label>(form, "interruptBCntLabel2")) >= 1, 1500));
+                Assert.True(Ui.WaitFor(() => Ui.Number(register1) >= 4 && Ui.Number(Ui.Find<Label>(form, "interruptBCntLabel2")) >= 1, 1500));
                 Assert.Equal("0", register4.Text);
                 Assert.Equal("---", Ui.Find<Label>(form, "valueLatch4Label").Text);
-                Assert.True(N(Ui.Find<Label>(form, "valueLatch1Label")) > 0 && N(Ui.Find<Label>(form, "valueLatch2Label")) > 0);
-                Assert.True(N(current) > 5000);
+                Assert.True(Ui.Number(Ui.Find<Label>(form, "valueLatch1Label")) > 0 && Ui.Number(Ui.Find<Label>(form, "valueLatch2Label")) > 0);
+                Assert.True(Ui.Number(current) > 5000);
                 Ui.Find<Button>(form, "clearButton").PerformClick();
-                Assert.True(Ui.WaitFor(() => N(current) >= 0 && N(current) < 5000, 1000));
+                Assert.True(Ui.WaitFor(() => Ui.Number(current) >= 0 && Ui.Number(current) < 5000, 1000));
                 Stop(form, "startButton", "stopButton", register1);
 
                 Ui.Find<ComboBox>(form, "latchARegisterCombo").SelectedIndex = 1;
                 Ui.Find<ComboBox>(form, "modRangeCombo").SelectedIndex = 1;
                 Ui.Find<Button>(form, "startButton").PerformClick();
-                Assert.True(Ui.WaitFor(() => N(register4) >= 2 && N(Ui.Find<Label>(form, "counter1CurrentValue")) > 0, 1000));
+                Assert.True(Ui.WaitFor(() => Ui.Number(register4) >= 2 && Ui.Number(Ui.Find<Label>(form, "counter1CurrentValue")) > 0, 1000));
                 Assert.Equal("0", register1.Text);
-                Assert.True(N(Ui.Find<Label>(form, "valueLatch4Label")) > 0);
+                Assert.True(Ui.Number(Ui.Find<Label>(form, "valueLatch4Label")) > 0);
                 Stop(form, "startButton", "stopButton", register4);
             });
         }
@@ -327,7 +307,7 @@ namespace Tests
                 PCIe1711.OpenBoard(0).SetDigitalOutputsOn(1, 7);
                 Ui.Open(form);
             });
-            Run(form, _ =>
+            Ui.Use(form, _ =>   // already open: showing it again changes nothing
             {
                 Assert.Contains("PCIe1711 module 1: digital outputs H=0 A=0 B=0", opening);
                 CheckBox h = Ui.Find<CheckBox>(form, "output0CheckBox"), a = Ui.Find<CheckBox>(form, "output1CheckBox"),

@@ -21,6 +21,32 @@ namespace Tests
             return form;
         }
 
+        // shows the form, runs the job and closes the form, also when the job fails (its
+        // FormClosing releases what it started)
+        public static void Use<T>(T form, Action<T> job) where T : Form
+        {
+            using (form)
+            {
+                Open(form);
+                try
+                {
+                    job(form);
+                }
+                finally
+                {
+                    if (!form.IsDisposed)
+                        form.Close();
+                }
+            }
+        }
+
+        // the number a label shows, -1 while it shows none
+        public static long Number(Label label)
+        {
+            long n;
+            return long.TryParse(label.Text, out n) ? n : -1;
+        }
+
         public static T Find<T>(Form form, string name) where T : Control
         {
             Control[] found = form.Controls.Find(name, true);
