@@ -126,7 +126,6 @@ typedef struct
 typedef struct
 {
     const char *name;
-    int pci1710Convention;      /* 1: (handle, status, source, mask, argsSize, args) */
     pthread_mutex_t lock;
     uint64_t ticks;
     int outputMemory;
