@@ -212,6 +212,26 @@ namespace Tests
         }
 
         [Fact]
+        public void CounterLatchInterruptClearsTheRunningCounter()
+        {
+            Ui.Use(new CounterLatchInterrupt::CounterLatchInterrupt.CounterLatchInterrupt(), form =>
+            {
+                Label a = Ui.Find<Label>(form, "interruptACntLabel2"), latched = Ui.Find<Label>(form, "valueLabel2");
+                Button clear = Ui.Find<Button>(form, "clearButton");
+                Assert.False(clear.Enabled);
+                Ui.Find<Button>(form, "startButton").PerformClick();
+                Assert.True(Ui.WaitFor(() => Ui.Number(latched) >= 10000, 2500));
+                clear.PerformClick();
+                // the next strobe may have latched before the clear; the one after it not
+                long strobes = Ui.Number(a);
+                Assert.True(Ui.WaitFor(() => Ui.Number(a) >= strobes + 2, 1500));
+                Assert.InRange(Ui.Number(latched), 0, 5100);
+                Stop(form, "startButton", "stopButton", a);
+                Assert.False(clear.Enabled);
+            });
+        }
+
+        [Fact]
         public void CounterPatternMatchingRegisterLatchesStrobeAIntoTheChosenRegister()
         {
             Ui.Use(new CounterPatternMatchingRegister::CounterLatchInterrupt.CounterLatchInterruptRegister(), form =>

@@ -22,6 +22,7 @@ namespace CounterLatchInterrupt
         private System.Windows.Forms.Label strobeALabel;
         private System.Windows.Forms.Button stopButton;
         private System.Windows.Forms.Button startButton;
+        private System.Windows.Forms.Button clearButton;
         private System.Windows.Forms.GroupBox infoGroup;
         private System.Windows.Forms.Label modNumLabel;
         private System.Windows.Forms.ComboBox modNumCombo;
@@ -83,6 +84,7 @@ namespace CounterLatchInterrupt
             this.strobeACombo = new System.Windows.Forms.ComboBox();
             this.stopButton = new System.Windows.Forms.Button();
             this.startButton = new System.Windows.Forms.Button();
+            this.clearButton = new System.Windows.Forms.Button();
             this.infoGroup = new System.Windows.Forms.GroupBox();
             this.valueLabel = new System.Windows.Forms.Label();
             this.interruptBCntLabel = new System.Windows.Forms.Label();
@@ -359,6 +361,16 @@ namespace CounterLatchInterrupt
             this.startButton.Text = "Start the sample";
             this.startButton.Click += new System.EventHandler(this.startButton_Click);
             // 
+            // clearButton
+            // 
+            this.clearButton.Enabled = false;
+            this.clearButton.Location = new System.Drawing.Point(155, 333);
+            this.clearButton.Name = "clearButton";
+            this.clearButton.Size = new System.Drawing.Size(176, 24);
+            this.clearButton.TabIndex = 6;
+            this.clearButton.Text = "Clear counter";
+            this.clearButton.Click += new System.EventHandler(this.clearButton_Click);
+            // 
             // infoGroup
             // 
             this.infoGroup.Controls.Add(this.valueLabel);
@@ -438,10 +450,11 @@ namespace CounterLatchInterrupt
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(487, 334);
+            this.ClientSize = new System.Drawing.Size(487, 366);
             this.Controls.Add(this.infoGroup);
             this.Controls.Add(this.stopButton);
             this.Controls.Add(this.startButton);
+            this.Controls.Add(this.clearButton);
             this.Controls.Add(this.latchGroup);
             this.Controls.Add(this.counterGroup);
             this.Controls.Add(this.descGroup);
@@ -645,7 +658,7 @@ namespace CounterLatchInterrupt
             cnt2ModeCombo.Enabled = cnt2OptionCombo.Enabled = false;
             strobeACombo.Enabled = strobeBCombo.Enabled = false;
             startButton.Enabled = false;
-            stopButton.Enabled = true;
+            stopButton.Enabled = clearButton.Enabled = true;
         }
 
         private void stopButton_Click(object sender, System.EventArgs e)
@@ -660,7 +673,7 @@ namespace CounterLatchInterrupt
             cnt2ModeCombo.Enabled = cnt2OptionCombo.Enabled = true;
             strobeACombo.Enabled = strobeBCombo.Enabled = true;
             startButton.Enabled = true;
-            stopButton.Enabled = false;
+            stopButton.Enabled = clearButton.Enabled = false;
         }
 
         private void clearButton_Click(object sender, System.EventArgs e)

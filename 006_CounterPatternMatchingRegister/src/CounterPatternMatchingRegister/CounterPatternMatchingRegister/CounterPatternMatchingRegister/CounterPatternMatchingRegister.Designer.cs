@@ -380,6 +380,7 @@ namespace CounterLatchInterrupt
             // 
             // clearButton
             // 
+            this.clearButton.Enabled = false;
             this.clearButton.Location = new System.Drawing.Point(155, 600);
             this.clearButton.Name = "clearButton";
             this.clearButton.Size = new System.Drawing.Size(176, 24);

@@ -292,7 +292,7 @@ namespace CounterLatchInterrupt
             latchARegisterCombo.Enabled = false;
 
             startButton.Enabled = false;
-            stopButton.Enabled = true;
+            stopButton.Enabled = clearButton.Enabled = true;
 
 			//Start the scanning
 			timer1.Start();
@@ -319,7 +319,7 @@ namespace CounterLatchInterrupt
             latchARegisterCombo.Enabled = true;
 
             startButton.Enabled = true;
-            stopButton.Enabled = false;
+            stopButton.Enabled = clearButton.Enabled = false;
 
 			//Stop the scanning
 			timer1.Stop();
