@@ -53,6 +53,7 @@ namespace DigitalAcquisition
             {
                 Console.WriteLine("Issue with interruptMask: 0x{0:X}",args.interruptMask);
                 running = false;
+                if(printCount == printFrequency) printCount = 0;
                 return;
             }
 

@@ -673,6 +673,7 @@ namespace CounterCompareLogicInterrupt
             {
                 if ((RetVal = board.Read32BitCounterValue(modNum, out cntVal)) != 0)
                 {
+                    readTimer.Stop();
                     MessageBox.Show("Error " + RetVal.ToString() +
                         " in Read32BitCounterValue!", "Read32BitCounterValue error", MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
@@ -685,6 +686,7 @@ namespace CounterCompareLogicInterrupt
             {
                 if ((RetVal = board.Read16BitCounterValue(modNum, 0, out cntVal)) != 0)
                 {
+                    readTimer.Stop();
                     MessageBox.Show("Error " + RetVal.ToString() +
                         " in Read16BitCounterValue!", "Read16BitCounterValue error", MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
@@ -694,6 +696,7 @@ namespace CounterCompareLogicInterrupt
                 cnt1ValueLabel2.Text = cntVal.ToString();
                 if ((RetVal = board.Read16BitCounterValue(modNum, 1, out cntVal)) != 0)
                 {
+                    readTimer.Stop();
                     MessageBox.Show("Error " + RetVal.ToString() +
                         " in Read16BitCounterValue!", "Read16BitCounterValue error", MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
