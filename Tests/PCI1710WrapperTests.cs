@@ -21,7 +21,7 @@ namespace Tests
         {
             byte type, interrupt;
             uint value, ui, device, bus, base0, base1, base2, base3;
-            byte[] identifier;
+            byte[] identifier = new byte[20];
             IntPtr handle;
             int version;
             Assert.Equal(0, board.GetBoardHardwareType(out type));
@@ -35,12 +35,29 @@ namespace Tests
             Assert.NotEqual(0, board.GetModuleConfiguration(4, out value));
             Assert.Equal("module above 3", board.GetLastError());
 
-            Assert.Equal(0, DllImport.i_PCI1710_GetBoardInformation(0, 20, out identifier, out ui, out device, out bus,
+            Assert.Equal(0, DllImport.i_PCI1710_GetBoardInformation(0, 20, identifier, out ui, out device, out bus,
                 out base0, out base1, out base2, out base3, out interrupt));
+            Assert.Equal("APCI-1710 0", System.Text.Encoding.ASCII.GetString(identifier).TrimEnd('\0'));
             Assert.Equal(0, DllImport.i_PCI1710_GetDLLVersion(out version));
-            Assert.Equal(0, DllImport.i_PCI1710_OpenBoardViaIdentifier(out identifier, out handle));
+            Assert.NotEqual(0, DllImport.i_PCI1710_OpenBoardViaIdentifier(System.Text.Encoding.ASCII.GetBytes("APCI-1710 1\0"), out handle));
+            Assert.Equal(0, DllImport.i_PCI1710_OpenBoardViaIdentifier(identifier, out handle));
             Assert.Equal(0, DllImport.i_PCI1710_GetDeviceDriverVersion(handle, out version));
             Assert.Equal(0, DllImport.i_PCI1710_CloseBoard(handle));
+        }
+
+        [Fact]
+        public void InterruptsHandOnTheirArgumentCount()
+        {
+            uint size = 0, count = 0;
+            board.InterruptEventReceived += (source, e) => { if (e.interruptSource == 1 << 3 && !e.fifoOverflow) { size = e.size; count = (uint)e.args.Length; } };
+            Assert.Equal(0, board.SetBoardIntRoutine());
+            Assert.Equal(0, board.InitPulseEncoder(3, 1, 0, 0, 300));
+            Assert.Equal(0, board.EnablePulseEncoder(3, 1, 1, 1));
+            Assert.True(Ui.WaitFor(() => count > 0, 1000));
+            board.DisablePulseEncoder(3, 1);
+            board.ResetBoardIntRoutine();
+            Assert.Equal(1u, count);
+            Assert.Equal(count, size);
         }
 
         [Fact]

@@ -56,19 +56,42 @@ namespace Tests
                 Ui.Find<TextBox>(form, "TBCompareValue").Text = "0";
                 Assert.Equal(new[] { "SinCosInitAndEnableCompare error 3" }, Ui.MessageBoxes(() => start.PerformClick()));
                 Assert.True(start.Enabled && Released(0, 1));
+                Ui.Find<TextBox>(form, "TBCompareValue").Text = "x";
+                Assert.Equal(new[] { "Invalid compare value" }, Ui.MessageBoxes(() => start.PerformClick()));
+                Assert.True(start.Enabled && Released(0, 1));
 
-                // another program releases the channel: the next poll fails and the form stops
                 Ui.Find<TextBox>(form, "TBCompareValue").Text = "5000";
-                start.PerformClick();
-                Assert.True(Ui.WaitFor(() => N(form, "LCVRawValue") > 0));
-                List<string> boxes = Ui.MessageBoxes(() =>
-                {
-                    Board.SinCosRelease(0, 1);
-                    Ui.WaitFor(() => start.Enabled, 2000);
-                });
-                Assert.Equal(new[] { "SinCosRead error 4", "SinCosDisableAndReleaseCompare error 4", "SinCosRelease error 4" }, boxes.Distinct());
+                StepValueAndReleasedChannel(form, 0, 1, "SinCosDisableAndReleaseCompare error 4", "SinCosRelease error 4");
                 Assert.False(Ui.Find<Button>(form, "BStop").Enabled);
             });
+        }
+
+        [Fact]
+        public void SinCosIndexAndReadRefuseAStepValueThatIsNoNumberAndStopOnceOnAReleasedChannel()
+        {
+            Ui.Use(new IndexForm(), form => StepValueAndReleasedChannel(form, 3, 0, "SinCosDisableAndReleaseIndex error 4", "SinCosRelease error 4"));
+            Ui.Use(new ReadForm(), form => StepValueAndReleasedChannel(form, 3, 0, "SinCosRelease error 4"));
+        }
+
+        // a step value that is no number is refused before the channel is taken; when another program
+        // releases the channel, the next poll fails and the form stops: one message, then those of the stop
+        static void StepValueAndReleasedChannel(Form form, byte module, byte channel, params string[] stopping)
+        {
+            Button start = Ui.Find<Button>(form, "BStart");
+            Select(form, module, channel, 0);
+            Ui.Find<TextBox>(form, "TBQuotient").Text = "";
+            Assert.Equal(new[] { "Invalid step value" }, Ui.MessageBoxes(() => start.PerformClick()));
+            Assert.True(start.Enabled && Released(module, channel));
+
+            Ui.Find<TextBox>(form, "TBQuotient").Text = "2";
+            start.PerformClick();
+            Assert.True(Ui.WaitFor(() => N(form, "LCVRawValue") > 0));
+            List<string> boxes = Ui.MessageBoxes(() =>
+            {
+                Board.SinCosRelease(module, channel);
+                Ui.WaitFor(() => start.Enabled, 2000);
+            });
+            Assert.Equal(new[] { "SinCosRead error 4" }.Concat(stopping), boxes);
         }
 
         [Fact]

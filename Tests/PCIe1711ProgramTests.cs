@@ -134,13 +134,17 @@ namespace Tests
             });
         }
 
-        // a start the board refuses: the form says why and stays ready to start
+        static readonly PCIe1711 Board = PCIe1711.OpenBoard(0);
+
+        // a start the board refuses: the form says why, leaves the channel free and stays ready to start
         static void Refused(Form form, string control, string text, string message)
         {
             Ui.Use(form, _ =>
             {
+                uint value, error;
                 Ui.Find<Control>(form, control).Text = text;
                 Assert.Equal(new[] { message }, Ui.MessageBoxes(() => Ui.Find<Button>(form, "BStart").PerformClick()));
+                Assert.Equal(4, Board.SinCosRead(0, 0, out value, out error));
                 Assert.True(Ui.Find<Button>(form, "BStart").Enabled);
             });
         }
@@ -151,6 +155,42 @@ namespace Tests
             Refused(new SinCosTrigger::SinCosTrigger.SinCosTrigger(), "TBTriggerCounterValue", "0", "SinCosInitAndEnableHardwareTrigger error 3");
             Refused(new SinCosCompare::SinCosCompare.SinCosCompare(), "TBCompareValue", "0", "SinCosInitAndEnableCompare error 3");
             Refused(new SinCosIndex::SinCosIndex.SinCosIndex(), "CBModuleIndex", "4", "SinCosInit error 2");
+        }
+
+        [Fact]
+        public void SinCosFormsRefuseACountCompareOrStepValueThatIsNoNumber()
+        {
+            Refused(new SinCosTrigger::SinCosTrigger.SinCosTrigger(), "TBTriggerCounterValue", "x", "Invalid trigger counter value");
+            Refused(new SinCosCompare::SinCosCompare.SinCosCompare(), "TBCompareValue", "-1", "Invalid compare value");
+            Refused(new SinCosTrigger::SinCosTrigger.SinCosTrigger(), "TBQuotient", "", "Invalid step value");
+            Refused(new SinCosCompare::SinCosCompare.SinCosCompare(), "TBQuotient", "", "Invalid step value");
+            Refused(new SinCosIndex::SinCosIndex.SinCosIndex(), "TBQuotient", "", "Invalid step value");
+        }
+
+        // another program releases the channel of a running SinCos form: the next poll fails and the
+        // form stops: one message, then those of the stop
+        static void ReleasedChannel(Form form, string stopping)
+        {
+            Ui.Use(form, _ =>
+            {
+                Button start = Ui.Find<Button>(form, "BStart");
+                start.PerformClick();
+                Assert.True(Ui.WaitFor(() => Ui.Number(Ui.Find<Label>(form, "LCVRawValue")) > 0));
+                List<string> boxes = Ui.MessageBoxes(() =>
+                {
+                    Board.SinCosRelease(0, 0);
+                    Ui.WaitFor(() => start.Enabled, 2000);
+                });
+                Assert.Equal(new[] { "SinCosRead error 4", stopping + " error 4", "SinCosRelease error 4" }, boxes);
+            });
+        }
+
+        [Fact]
+        public void SinCosFormsStopOnceWhenTheirChannelIsReleased()
+        {
+            ReleasedChannel(new SinCosTrigger::SinCosTrigger.SinCosTrigger(), "SinCosDisableAndReleaseHardwareTrigger");
+            ReleasedChannel(new SinCosCompare::SinCosCompare.SinCosCompare(), "SinCosDisableAndReleaseCompare");
+            ReleasedChannel(new SinCosIndex::SinCosIndex.SinCosIndex(), "SinCosDisableAndReleaseIndex");
         }
 
         [Fact]

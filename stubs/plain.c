@@ -7,6 +7,7 @@
  */
 #include "sim.h"
 
+#include <stdio.h>
 #include <string.h>
 
 /* entry points of sim.c that calls here build on */
@@ -86,21 +87,27 @@ static int16_t number(void *handle, uint8_t module, uint8_t *byte, uint32_t *wor
 /* ---------------------------------------------------------------- board data, EEPROM */
 
 #ifdef BOARD_PCI1710
-/* The wrapper declares the identifier `out byte[]`: the driver gets the address of a null array
-   reference, with no room for text, so the identifier is left as it is. */
-API F(GetBoardInformation)(uint8_t index, uint32_t identifierSize, uint8_t **identifier, uint32_t *uiNumber,
+/* the identifier of the one board */
+static const char boardIdentifier[] = "APCI-1710 0";
+
+/* writes the identifier into the caller's buffer of identifierSize bytes */
+API F(GetBoardInformation)(uint8_t index, uint32_t identifierSize, char *identifier, uint32_t *uiNumber,
     uint32_t *deviceNumber, uint32_t *busNumber, uint32_t *base0, uint32_t *base1, uint32_t *base2, uint32_t *base3, uint8_t *interrupt)
 {
     if (index != 0)
         return SIM_BAD_PARAMETER;
     *uiNumber = 0, *deviceNumber = 1, *busNumber = 1, *interrupt = 10;
     *base0 = 0x1000, *base1 = 0x1100, *base2 = 0x1200, *base3 = 0x1300;
+    if (identifier)
+        snprintf(identifier, identifierSize, "%s", boardIdentifier);
     return SIM_OK;
 }
 
-/* opens the one board, whatever the identifier */
-API F(OpenBoardViaIdentifier)(uint8_t **identifier, void **handle)
+/* opens the one board by its identifier */
+API F(OpenBoardViaIdentifier)(const char *identifier, void **handle)
 {
+    if (!identifier || strncmp(identifier, boardIdentifier, sizeof boardIdentifier) != 0)
+        return SIM_BAD_PARAMETER;
     return F(OpenBoardViaIndex)(0, handle);
 }
 

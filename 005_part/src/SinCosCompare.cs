@@ -406,7 +406,7 @@ namespace SinCosCompare
             this.TBQuotient.Name = "TBQuotient";
             this.TBQuotient.Size = new System.Drawing.Size(100, 20);
             this.TBQuotient.TabIndex = 34;
-            this.TBQuotient.Text = "1,0";
+            this.TBQuotient.Text = "1";
 
             // label3
             this.label3.AutoSize = true;
@@ -418,6 +418,7 @@ namespace SinCosCompare
             this.label3.Text = "Resolution";
 
             // CBResolution
+            this.CBResolution.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.CBResolution.FormattingEnabled = true;
             this.CBResolution.Items.AddRange(new object[] {
                 "Resolution 16 -> 250000 Hz, compatible with fast mode and full range mode",
@@ -803,11 +804,18 @@ namespace SinCosCompare
 
             try
             {
-                interruptFIFO.Clear();
+                lock (interruptFIFO) { interruptFIFO.Clear(); }
             }
             catch (Exception)
             {
                 MessageBox.Show("Unable to clear the interrupt fifo.", "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
+            double quotient;
+            if (!double.TryParse(TBQuotient.Text, out quotient))
+            {
+                MessageBox.Show("Invalid step value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
@@ -826,7 +834,13 @@ namespace SinCosCompare
             LMaxInputFrequency.Text = maxInputFrequency.ToString();
 
             uint compareMode = 0;
-            uint compareValue = Convert.ToUInt32(TBCompareValue.Text);
+            uint compareValue;
+            if (!uint.TryParse(TBCompareValue.Text, out compareValue))
+            {
+                MessageBox.Show("Invalid compare value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                board.SinCosRelease(ModuleIndex, ChannelIndex);
+                return;
+            }
             if (RBCompareModuloMode.Checked)
             {
                 compareMode = 1;
@@ -871,6 +885,7 @@ namespace SinCosCompare
             int error = board.SinCosRead(ModuleIndex, ChannelIndex, out value, out status);
             if (error != 0)
             {
+                timer1.Enabled = false;
                 MessageBox.Show("SinCosRead error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 BStop_Click(sender, e);
                 return;
@@ -901,7 +916,7 @@ namespace SinCosCompare
         {
             try
             {
-                interruptFIFO.Enqueue(args);
+                lock (interruptFIFO) { interruptFIFO.Enqueue(args); }
             }
             catch (Exception)
             {
@@ -932,7 +947,7 @@ namespace SinCosCompare
 
                 try
                 {
-                    interrupt = interruptFIFO.Dequeue();
+                    lock (interruptFIFO) { interrupt = interruptFIFO.Dequeue(); }
                 }
                 catch (Exception)
                 {

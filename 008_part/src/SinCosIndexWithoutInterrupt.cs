@@ -200,7 +200,7 @@ namespace SinCosIndex
             this.TBQuotient.Name = "TBQuotient";
             this.TBQuotient.Size = new System.Drawing.Size(100, 20);
             this.TBQuotient.TabIndex = 38;
-            this.TBQuotient.Text = "1,0";
+            this.TBQuotient.Text = "1";
             // 
             // GBHardwareTrigger
             // 
@@ -328,6 +328,7 @@ namespace SinCosIndex
             // 
             // CBResolution
             // 
+            this.CBResolution.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.CBResolution.FormattingEnabled = true;
             this.CBResolution.Items.AddRange(new object[] {
             "Resolution 16 -> 250000 Hz, compatible with fast mode and full range mode",
@@ -816,6 +817,13 @@ namespace SinCosIndex
             LCVAmplitudeError.Text = "";
             LCVCRCError.Text = "";
 
+            double Quotient;
+            if (!Double.TryParse(TBQuotient.Text, out Quotient))
+            {
+                MessageBox.Show("Invalid step value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
             uint[] resolution_values = new uint[26] { 16, 25, 32, 40, 50, 64, 80, 100, 125, 128, 160, 200, 250, 256, 320, 400, 500, 512, 800, 1000, 1024, 1600, 2000, 2048, 4096, 8192 };
             uint MaxInputFrequency = 0;
             result = board.SinCosInit(ModuleIndex, ChannelIndex, sincostype, resolution_values[CBResolution.SelectedIndex], out MaxInputFrequency);
@@ -876,6 +884,7 @@ namespace SinCosIndex
             result = board.SinCosRead(ModuleIndex, ChannelIndex, out RawValue, out CurrentStatus);
             if (result != 0)
             {
+                timer1.Enabled = false;
                 MessageBox.Show("SinCosRead error " + result.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 BStop_Click(sender, e);
                 return;
@@ -895,6 +904,7 @@ namespace SinCosIndex
             result = board.SinCosCheckEventStatus(ModuleIndex, ChannelIndex, out EventStatus);
             if (result != 0)
             {
+                timer1.Enabled = false;
                 MessageBox.Show("SinCosCheckEventStatus error " + result.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 BStop_Click(sender, e);
                 return;
@@ -904,6 +914,7 @@ namespace SinCosIndex
                 result = board.SinCosReadEventValue(ModuleIndex, ChannelIndex, 3, out RawValue, out CurrentStatus);
                 if (result != 0)
                 {
+                    timer1.Enabled = false;
                     MessageBox.Show("SinCosReadEventValue error " + result.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     BStop_Click(sender, e);
                     return;

@@ -517,6 +517,7 @@ namespace ReadTimer
 				retVal = board.SetBoardIntRoutine();
 				if(retVal != 0){
 					MessageBox.Show("Error " + retVal + " in SetBoardIntRoutine!", "SetBoardIntRoutine error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					board = null;
 					return;
 				}
 
@@ -569,6 +570,7 @@ namespace ReadTimer
 			uint value;
 			int retVal = board.ReadPulseEncoderValue((byte)modNumCombo.SelectedIndex, (byte)pulEncCombo.SelectedIndex, out value);
 			if(retVal != 0){
+				refreshTimer.Stop();
 				MessageBox.Show("Error " + retVal + " in ReadPulseEncoderValue!", "ReadPulseEncoderValue error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -576,6 +578,7 @@ namespace ReadTimer
 			byte status;
 			retVal = board.ReadPulseEncoderStatus((byte)modNumCombo.SelectedIndex, (byte)pulEncCombo.SelectedIndex, out status);
 			if(retVal != 0){
+				refreshTimer.Stop();
 				MessageBox.Show("Error " + retVal + " in ReadPulseEncoderStatus!", "ReadPulseEncoderStatus error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}

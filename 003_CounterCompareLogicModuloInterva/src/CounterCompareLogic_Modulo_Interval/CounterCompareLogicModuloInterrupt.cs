@@ -157,6 +157,7 @@ namespace CounterCompareLogicInterrupt
                 err = this.board.Read32BitCounterValue(modNumber, out retVal);
                 if (err != 0)
                 {
+                    readTimer.Stop();
                     MessageBox.Show("Error " + err + " in Read32BitCounterValue!", "Read32BitCounterValue error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Close();
                     return;
@@ -169,6 +170,7 @@ namespace CounterCompareLogicInterrupt
                 err = this.board.Read16BitCounterValue(modNumber, (Byte)0, out retVal);
                 if (err != 0)
                 {
+                    readTimer.Stop();
                     MessageBox.Show("Error " + err + " in Read16BitCounterValue!", "Read16BitCounterValue error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Close();
                     return;
@@ -178,6 +180,7 @@ namespace CounterCompareLogicInterrupt
                 err = this.board.Read16BitCounterValue(modNumber, (Byte)1, out retVal);
                 if (err != 0)
                 {
+                    readTimer.Stop();
                     MessageBox.Show("Error " + err + " in Read16BitCounterValue!", "Read16BitCounterValue error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Close();
                     return;

@@ -16,7 +16,7 @@ namespace PCI1710_NET
 
         [DllImport("PCI1710.dll", EntryPoint = "i_PCI1710_GetBoardInformation")]
         public static extern short i_PCI1710_GetBoardInformation(byte b_BoardIndex, uint dw_IdentifierStringSize,
-            out byte[] pc_Identifier, out uint pdw_UINumber, out uint pdw_DeviceNumber, out uint pdw_BusNumber,
+            byte[] pc_Identifier, out uint pdw_UINumber, out uint pdw_DeviceNumber, out uint pdw_BusNumber,
             out uint pdw_BaseAddress0, out uint pdw_BaseAddress1, out uint pdw_BaseAddress2, out uint pdw_BaseAddress3,
             out byte pb_Interrupt);
 
@@ -24,7 +24,7 @@ namespace PCI1710_NET
         public static extern short i_PCI1710_OpenBoardViaIndex(byte b_BoardIndex, out IntPtr ph_DeviceHandle);
 
         [DllImport("PCI1710.dll", EntryPoint = "i_PCI1710_OpenBoardViaIdentifier")]
-        public static extern short i_PCI1710_OpenBoardViaIdentifier(out byte[] pc_Identifier, out IntPtr ph_DeviceHandle);
+        public static extern short i_PCI1710_OpenBoardViaIdentifier(byte[] pc_Identifier, out IntPtr ph_DeviceHandle);
 
         [DllImport("PCI1710.dll", EntryPoint = "i_PCI1710_CloseBoard")]
         public static extern short i_PCI1710_CloseBoard(IntPtr h_DeviceHandle);

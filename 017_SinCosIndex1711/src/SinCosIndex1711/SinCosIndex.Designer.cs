@@ -152,7 +152,7 @@ namespace SinCosIndex
 			this.TBQuotient.Name = "TBQuotient";
 			this.TBQuotient.Size = new System.Drawing.Size(100, 20);
 			this.TBQuotient.TabIndex = 36;
-			this.TBQuotient.Text = "1,0";
+			this.TBQuotient.Text = "1";
 			// 
 			// GBHardwareTrigger
 			// 
@@ -281,6 +281,7 @@ namespace SinCosIndex
 			// 
 			// CBResolution
 			// 
+			this.CBResolution.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.CBResolution.FormattingEnabled = true;
 			this.CBResolution.Items.AddRange(new object[] {
             "Resolution 16 -> 250000 Hz, compatible with fast mode and full range mode",

@@ -91,7 +91,7 @@ namespace SinCosIndex
 			ret = board.SinCosDisableAndReleaseIndex(ModuleIndex, ChannelIndex);
 			if (ret != 0)
 			{
-				MessageBox.Show("SinCosDisableAndReleaseCompare error " + ret, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("SinCosDisableAndReleaseIndex error " + ret, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
 			// Releases the SinCos
@@ -146,11 +146,18 @@ namespace SinCosIndex
 			// Empty the fifo containing the interrupt args
 			try
 			{
-				interruptFIFO.Clear();
+				lock (interruptFIFO) { interruptFIFO.Clear(); }
 			}
 			catch (Exception)
 			{
 				MessageBox.Show("Unable to clear the interrupt fifo.", "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+
+			double quotient;
+			if (!double.TryParse(TBQuotient.Text, out quotient))
+			{
+				MessageBox.Show("Invalid step value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 
@@ -221,6 +228,7 @@ namespace SinCosIndex
 			int ret = board.SinCosRead(ModuleIndex, ChannelIndex, out rawValue, out status);
 			if (ret != 0)
 			{
+				timer1.Enabled = false;
 				MessageBox.Show("SinCosRead error " + ret, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				BStop_Click(sender, e);
 				return;
@@ -254,7 +262,7 @@ namespace SinCosIndex
 			// Write to the interrupt fifo
 			try
 			{
-				interruptFIFO.Enqueue(args);
+				lock (interruptFIFO) { interruptFIFO.Enqueue(args); }
 			}
 			catch (Exception)
 			{
@@ -287,7 +295,7 @@ namespace SinCosIndex
 
 				try
 				{
-					args = interruptFIFO.Dequeue();
+					lock (interruptFIFO) { args = interruptFIFO.Dequeue(); }
 				}
 				catch (Exception)
 				{

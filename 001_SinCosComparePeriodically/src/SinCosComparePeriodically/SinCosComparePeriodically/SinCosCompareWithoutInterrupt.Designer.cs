@@ -137,7 +137,7 @@ namespace SinCosCompare
             this.TBQuotient.Name = "TBQuotient";
             this.TBQuotient.Size = new System.Drawing.Size(100, 20);
             this.TBQuotient.TabIndex = 36;
-            this.TBQuotient.Text = "1,0";
+            this.TBQuotient.Text = "1";
             // 
             // GBCompare
             // 
@@ -203,6 +203,7 @@ namespace SinCosCompare
             // 
             // CBResolution
             // 
+            this.CBResolution.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.CBResolution.FormattingEnabled = true;
             this.CBResolution.Items.AddRange(new object[] {
             "Resolution 16 -> 250000 Hz, compatible with fast mode and full range mode",

@@ -104,6 +104,13 @@ namespace SinCosCompare
             LCVAmplitudeError.Text = "";
             LCVCRCError.Text = "";
 
+            double Quotient;
+            if (!Double.TryParse(TBQuotient.Text, out Quotient))
+            {
+                MessageBox.Show("Invalid step value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
             uint[] resolution_array = { 16, 25, 32, 40, 50, 64, 80, 100, 125, 128, 160, 200, 250, 256, 320, 400, 500, 512, 800, 1000, 1024, 1600, 2000, 2048, 4096, 8192 };
             uint maxInputFrequency = 0;
 
@@ -118,7 +125,13 @@ namespace SinCosCompare
             LMaxInputFrequency.Text = maxInputFrequency.ToString();
 
             uint RangeMode = 0;
-            uint CompareValue = Convert.ToUInt32(TBCompareValue.Text);
+            uint CompareValue;
+            if (!UInt32.TryParse(TBCompareValue.Text, out CompareValue))
+            {
+                MessageBox.Show("Invalid compare value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                board.SinCosRelease(ModuleIndex, ChannelIndex);
+                return;
+            }
             if (RBCompareModuloMode.Checked)
                 RangeMode = 1;
 
@@ -165,6 +178,7 @@ namespace SinCosCompare
             errorCode = board.SinCosRead(ModuleIndex, ChannelIndex, out value, out status);
             if (errorCode != 0)
             {
+                timer1.Enabled = false;
                 MessageBox.Show("SinCosRead error " + errorCode, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 BStop_Click(sender, e);
                 return;
@@ -189,6 +203,7 @@ namespace SinCosCompare
             errorCode = board.SinCosCheckEventStatus(ModuleIndex, ChannelIndex, out eventFlags);
             if (errorCode != 0)
             {
+                timer1.Enabled = false;
                 MessageBox.Show("SinCosCheckEventStatus error " + errorCode, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 BStop_Click(sender, e);
                 return;
@@ -200,6 +215,7 @@ namespace SinCosCompare
                 errorCode = board.SinCosReadEventValue(ModuleIndex, ChannelIndex, 0, out value, out status);
                 if (errorCode != 0)
                 {
+                    timer1.Enabled = false;
                     MessageBox.Show("SinCosReadEventValue error " + errorCode, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     BStop_Click(sender, e);
                     return;

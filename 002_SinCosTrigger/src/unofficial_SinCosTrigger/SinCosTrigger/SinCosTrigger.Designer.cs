@@ -122,6 +122,7 @@ namespace SinCosTrigger
             // 
             // CBResolution
             // 
+            this.CBResolution.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.CBResolution.FormattingEnabled = true;
             this.CBResolution.Items.AddRange(new object[] {
             resources.GetString("CBResolution.Items"),

@@ -159,12 +159,19 @@ namespace SinCosTrigger
 
             try
             {
-                interruptFIFO.Clear();
+                lock (interruptFIFO) { interruptFIFO.Clear(); }
             }
             catch (Exception)
             {
                 MessageBox.Show("Unable to clear the interrupt fifo.",
                     "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            Double quotient;
+            if (!Double.TryParse(TBQuotient.Text, out quotient))
+            {
+                MessageBox.Show("Invalid step value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -200,7 +207,13 @@ namespace SinCosTrigger
             }
 
             // Trigger Counter Value
-            UInt32 counterValue = Convert.ToUInt32(TBTriggerCounterValue.Text);
+            UInt32 counterValue;
+            if (!UInt32.TryParse(TBTriggerCounterValue.Text, out counterValue))
+            {
+                MessageBox.Show("Invalid trigger counter value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                board.SinCosRelease(ModuleIndex, ChannelIndex);
+                return;
+            }
 
             returnCode = board.SinCosInitAndEnableHardwareTrigger(ModuleIndex,
                 ChannelIndex,
@@ -245,6 +258,7 @@ namespace SinCosTrigger
             Int32 returnCode = board.SinCosRead(ModuleIndex, ChannelIndex, out value, out errorMask);
             if (returnCode != 0)
             {
+                timer1.Enabled = false;
                 MessageBox.Show("SinCosRead error " + returnCode, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 BStop_Click(sender, e);
                 return;
@@ -276,7 +290,7 @@ namespace SinCosTrigger
             // Add to Interrupt fifo 
             try
             {
-                interruptFIFO.Enqueue(args);
+                lock (interruptFIFO) { interruptFIFO.Enqueue(args); }
             }
             catch (Exception)
             {
@@ -315,7 +329,7 @@ namespace SinCosTrigger
                 InterruptEventArgs args;
                 try
                 {
-                    args = interruptFIFO.Dequeue();
+                    lock (interruptFIFO) { args = interruptFIFO.Dequeue(); }
                 }
                 catch (Exception)
                 {

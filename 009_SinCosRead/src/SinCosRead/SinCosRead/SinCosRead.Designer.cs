@@ -121,6 +121,7 @@ namespace SinCosRead
             // 
             // CBResolution
             // 
+            this.CBResolution.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.CBResolution.FormattingEnabled = true;
             this.CBResolution.Items.AddRange(new object[] {
             resources.GetString("CBResolution.Items"),

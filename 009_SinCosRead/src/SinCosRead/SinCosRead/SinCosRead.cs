@@ -87,6 +87,13 @@ namespace SinCosRead
             if (RBFullRangeMode.Checked)
             { Mode = 1; }
 
+            double Quotient;
+            if (!Double.TryParse(TBQuotient.Text, out Quotient))
+            {
+                MessageBox.Show("Invalid step value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
             rv = board.SinCosInit(ModuleIndex, ChannelIndex, Mode, Resolution[CBResolution.SelectedIndex], out RealResolution);
             if (rv != 0)
             {
@@ -119,6 +126,7 @@ namespace SinCosRead
             int rv = board.SinCosRead(ModuleIndex, ChannelIndex, out RawValue, out CurrentValueFlag);
             if (rv != 0)
             {
+                timer1.Enabled = false;
                 MessageBox.Show("SinCosRead error " + rv, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 BStop_Click(sender, e);
                 return;

@@ -762,6 +762,7 @@ namespace CounterIndex
                 err = board.Read32BitCounterValue(modNum, out cnt1Value);
                 if (err != 0)
                 {
+                    readTimer.Stop();
                     MessageBox.Show("Error " + err.ToString() + " in Read32BitCounterValue!", "Read32BitCounterValue error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Close();
                     return;
@@ -774,6 +775,7 @@ namespace CounterIndex
                 err = board.Read16BitCounterValue(modNum, (byte)Counter.Counter0, out cnt1Value);
                 if (err != 0)
                 {
+                    readTimer.Stop();
                     MessageBox.Show("Error " + err.ToString() + " in Read16BitCounterValue!", "Read16BitCounterValue error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Close();
                     return;
@@ -783,6 +785,7 @@ namespace CounterIndex
                 err = board.Read16BitCounterValue(modNum, (byte)Counter.Counter1, out cnt2Value);
                 if (err != 0)
                 {
+                    readTimer.Stop();
                     MessageBox.Show("Error " + err.ToString() + " in Read16BitCounterValue!", "Read16BitCounterValue error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Close();
                     return;

@@ -100,8 +100,10 @@ namespace PCI1710_NET
             else if ((source & 0xffffffff) != 0)
             {
                 byte[] bufferBytes = new byte[argsSize * 4];
+                interruptEventArgs.fifoOverflow = false;
                 interruptEventArgs.interruptSource = source;
                 interruptEventArgs.interruptMask = mask;
+                interruptEventArgs.size = argsSize;
                 interruptEventArgs.args = new uint[argsSize];
 
                 Marshal.Copy(args, bufferBytes, 0, (int)argsSize * 4);

@@ -360,6 +360,7 @@ namespace CounterLatchInterrupt
                 //32 bit counter
                 if ((ret = board.Read32BitCounterValue(moduleNbr, out readValue)) != 0)
                 {
+                    timer1.Stop();
                     MessageBox.Show("Error " + ret + " in Read32BitCounterValue");
                 }
                 else
@@ -372,6 +373,7 @@ namespace CounterLatchInterrupt
                 //16 bit counter 1
                 if ((ret = board.Read16BitCounterValue(moduleNbr, (byte)0, out readValue)) != 0)
                 {
+                    timer1.Stop();
                     MessageBox.Show("Error " + ret + " in Read16BitCounterValue");
                     return;
                 }
@@ -380,6 +382,7 @@ namespace CounterLatchInterrupt
                 //16 bit counter 2
                 if ((ret = board.Read16BitCounterValue(moduleNbr, (byte)1, out readValue)) != 0)
                 {
+                    timer1.Stop();
                     MessageBox.Show("Error " + ret + " in Read16BitCounterValue");
                     return;
                 }
