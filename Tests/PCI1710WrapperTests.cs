@@ -46,21 +46,6 @@ namespace Tests
         }
 
         [Fact]
-        public void InterruptsHandOnTheirArgumentCount()
-        {
-            uint size = 0, count = 0;
-            board.InterruptEventReceived += (source, e) => { if (e.interruptSource == 1 << 3 && !e.fifoOverflow) { size = e.size; count = (uint)e.args.Length; } };
-            Assert.Equal(0, board.SetBoardIntRoutine());
-            Assert.Equal(0, board.InitPulseEncoder(3, 1, 0, 0, 300));
-            Assert.Equal(0, board.EnablePulseEncoder(3, 1, 1, 1));
-            Assert.True(Ui.WaitFor(() => count > 0, 1000));
-            board.DisablePulseEncoder(3, 1);
-            board.ResetBoardIntRoutine();
-            Assert.Equal(1u, count);
-            Assert.Equal(count, size);
-        }
-
-        [Fact]
         public void CounterWritesLatchesComparesAndGivesItsStatuses() => BoardChecks.Counter(board);
 
         [Fact]

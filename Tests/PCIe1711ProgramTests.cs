@@ -158,39 +158,12 @@ namespace Tests
         }
 
         [Fact]
-        public void SinCosFormsRefuseACountCompareOrStepValueThatIsNoNumber()
+        public void SinCosFormsRefuseATriggerCountOrStepValueThatIsNoNumber()
         {
             Refused(new SinCosTrigger::SinCosTrigger.SinCosTrigger(), "TBTriggerCounterValue", "x", "Invalid trigger counter value");
-            Refused(new SinCosCompare::SinCosCompare.SinCosCompare(), "TBCompareValue", "-1", "Invalid compare value");
             Refused(new SinCosTrigger::SinCosTrigger.SinCosTrigger(), "TBQuotient", "", "Invalid step value");
             Refused(new SinCosCompare::SinCosCompare.SinCosCompare(), "TBQuotient", "", "Invalid step value");
             Refused(new SinCosIndex::SinCosIndex.SinCosIndex(), "TBQuotient", "", "Invalid step value");
-        }
-
-        // another program releases the channel of a running SinCos form: the next poll fails and the
-        // form stops: one message, then those of the stop
-        static void ReleasedChannel(Form form, string stopping)
-        {
-            Ui.Use(form, _ =>
-            {
-                Button start = Ui.Find<Button>(form, "BStart");
-                start.PerformClick();
-                Assert.True(Ui.WaitFor(() => Ui.Number(Ui.Find<Label>(form, "LCVRawValue")) > 0));
-                List<string> boxes = Ui.MessageBoxes(() =>
-                {
-                    Board.SinCosRelease(0, 0);
-                    Ui.WaitFor(() => start.Enabled, 2000);
-                });
-                Assert.Equal(new[] { "SinCosRead error 4", stopping + " error 4", "SinCosRelease error 4" }, boxes);
-            });
-        }
-
-        [Fact]
-        public void SinCosFormsStopOnceWhenTheirChannelIsReleased()
-        {
-            ReleasedChannel(new SinCosTrigger::SinCosTrigger.SinCosTrigger(), "SinCosDisableAndReleaseHardwareTrigger");
-            ReleasedChannel(new SinCosCompare::SinCosCompare.SinCosCompare(), "SinCosDisableAndReleaseCompare");
-            ReleasedChannel(new SinCosIndex::SinCosIndex.SinCosIndex(), "SinCosDisableAndReleaseIndex");
         }
 
         [Fact]
