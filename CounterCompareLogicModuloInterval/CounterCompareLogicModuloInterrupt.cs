@@ -73,13 +73,13 @@ namespace CounterCompareLogicInterrupt
             {
                 cnt2ModeCombo.Visible = cnt2ModeLabel.Visible = cnt2OptionCombo.Visible
                     = cnt2OptionLabel.Visible = cnt2ValueLabel.Visible = cnt2ValueLabel2.Visible = false;
-                compareUpDn.Maximum = (decimal)UInt32.MaxValue;
+                compareUpDn.Maximum = UInt32.MaxValue;
             }
             else
             {
                 cnt2ModeCombo.Visible = cnt2ModeLabel.Visible = cnt2OptionCombo.Visible
                     = cnt2OptionLabel.Visible = cnt2ValueLabel.Visible = cnt2ValueLabel2.Visible = true;
-                compareUpDn.Maximum = (decimal)UInt16.MaxValue;
+                compareUpDn.Maximum = UInt16.MaxValue;
             }
         }
 
@@ -150,11 +150,11 @@ namespace CounterCompareLogicInterrupt
         {
             int err;
             Byte modNumber = Convert.ToByte(modNumCombo.Text);
-            UInt32 retVal;
+            UInt32 counterValue;
 
             if (modRangeCombo.Text == modRangeCombo.Items[0].ToString())
             {
-                err = this.board.Read32BitCounterValue(modNumber, out retVal);
+                err = this.board.Read32BitCounterValue(modNumber, out counterValue);
                 if (err != 0)
                 {
                     readTimer.Stop();
@@ -163,11 +163,11 @@ namespace CounterCompareLogicInterrupt
                     return;
                 }
 
-                this.cnt1ValueLabel2.Text = retVal.ToString();
+                this.cnt1ValueLabel2.Text = counterValue.ToString();
             }
             else
             {
-                err = this.board.Read16BitCounterValue(modNumber, (Byte)0, out retVal);
+                err = this.board.Read16BitCounterValue(modNumber, 0, out counterValue);
                 if (err != 0)
                 {
                     readTimer.Stop();
@@ -176,8 +176,8 @@ namespace CounterCompareLogicInterrupt
                     return;
                 }
 
-                this.cnt1ValueLabel2.Text = retVal.ToString();
-                err = this.board.Read16BitCounterValue(modNumber, (Byte)1, out retVal);
+                this.cnt1ValueLabel2.Text = counterValue.ToString();
+                err = this.board.Read16BitCounterValue(modNumber, 1, out counterValue);
                 if (err != 0)
                 {
                     readTimer.Stop();
@@ -186,7 +186,7 @@ namespace CounterCompareLogicInterrupt
                     return;
                 }
 
-                this.cnt2ValueLabel2.Text = retVal.ToString();
+                this.cnt2ValueLabel2.Text = counterValue.ToString();
             }
             this.interruptCntLabel2.Text = this.interruptCounter.ToString();
             this.counterValIntPoint.Text = this.cValueAtIntPoint.ToString();
@@ -299,7 +299,7 @@ namespace CounterCompareLogicInterrupt
                 this.Close();
                 return;
             }
-            err = this.board.ConfigDigitalChlUse(modNumber, (Byte)0x08);
+            err = this.board.ConfigDigitalChlUse(modNumber, 0x08);
             if (err != 0)
             {
                 MessageBox.Show("Error " + err + " in ConfigDigitalChlUse!", "ConfigDigitalChlUse error", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -855,40 +855,40 @@ namespace CounterIndex
 
             // Initialize the counter with user settings.
             byte modNum = Convert.ToByte(modNumCombo.Text);
-            byte mode, option1, option2, mode1;
+            byte mode1, option1, option2, mode2;
 
             if (cnt1ModeCombo.Text == cnt1ModeCombo.Items[0].ToString())        // Counter mode is DIRECT
             {
-                mode = (byte)CounterMode.ModeDirect;
+                mode1 = (byte)CounterMode.ModeDirect;
             }
             else if (cnt1ModeCombo.Text == cnt1ModeCombo.Items[1].ToString())   // Counter mode is SIMPLE
             {
-                mode = (byte)CounterMode.ModeSimple;
-            }
-            else if (cnt1ModeCombo.Text == cnt1ModeCombo.Items[2].ToString())   // Counter mode is DOUBLE
-            {
-                mode = (byte)CounterMode.ModeDouble;
-            }
-            else                                                                // Counter mode is QUADRUPLE
-            {
-                mode = (byte)CounterMode.ModeQuadruple;
-            }
-
-            if (cnt2ModeCombo.Text == cnt2ModeCombo.Items[0].ToString())        // Counter mode is DIRECT
-            {
-                mode1 = (byte)CounterMode.ModeDirect;
-            }
-            else if (cnt2ModeCombo.Text == cnt2ModeCombo.Items[1].ToString())   // Counter mode is SIMPLE
-            {
                 mode1 = (byte)CounterMode.ModeSimple;
             }
-            else if (cnt2ModeCombo.Text == cnt2ModeCombo.Items[2].ToString())   // Counter mode is DOUBLE
+            else if (cnt1ModeCombo.Text == cnt1ModeCombo.Items[2].ToString())   // Counter mode is DOUBLE
             {
                 mode1 = (byte)CounterMode.ModeDouble;
             }
             else                                                                // Counter mode is QUADRUPLE
             {
                 mode1 = (byte)CounterMode.ModeQuadruple;
+            }
+
+            if (cnt2ModeCombo.Text == cnt2ModeCombo.Items[0].ToString())        // Counter mode is DIRECT
+            {
+                mode2 = (byte)CounterMode.ModeDirect;
+            }
+            else if (cnt2ModeCombo.Text == cnt2ModeCombo.Items[1].ToString())   // Counter mode is SIMPLE
+            {
+                mode2 = (byte)CounterMode.ModeSimple;
+            }
+            else if (cnt2ModeCombo.Text == cnt2ModeCombo.Items[2].ToString())   // Counter mode is DOUBLE
+            {
+                mode2 = (byte)CounterMode.ModeDouble;
+            }
+            else                                                                // Counter mode is QUADRUPLE
+            {
+                mode2 = (byte)CounterMode.ModeQuadruple;
             }
 
             if (cnt1OptionCombo.Text == cnt1OptionCombo.Items[1].ToString())    // Counter option is HYSTERESIS ON
@@ -909,7 +909,7 @@ namespace CounterIndex
                 option2 = (byte)CounterOption.HysteresisOff;
             }
 
-            err = board.InitCounter(modNum, (byte)(modRangeCombo.Text == modRangeCombo.Items[0].ToString() ? Configuration._1x32bit : Configuration._2x16bit), mode, option1, mode1, option2);
+            err = board.InitCounter(modNum, (byte)(modRangeCombo.Text == modRangeCombo.Items[0].ToString() ? Configuration._1x32bit : Configuration._2x16bit), mode1, option1, mode2, option2);
             if (err != 0)
             {
                 MessageBox.Show("Error " + err.ToString() + " in InitCounter!", "InitCounter error", MessageBoxButtons.OK, MessageBoxIcon.Error);

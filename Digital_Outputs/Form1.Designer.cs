@@ -335,7 +335,7 @@ namespace Digital_Outputs
             this.Name = "Digital_Outputs";
             this.Text = "Set digital outputs";
             this.Load += new System.EventHandler(this.Digital_Outputs_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Digital_Inputs_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Digital_Outputs_FormClosing);
             this.GroupBox4.ResumeLayout(false);
             this.GroupBox4.PerformLayout();
             this.GroupBox.ResumeLayout(false);

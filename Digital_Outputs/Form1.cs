@@ -62,7 +62,7 @@ namespace Digital_Outputs
             module0Selection.Checked = true;
         }
 
-        private void Digital_Inputs_FormClosing(object sender, FormClosingEventArgs e)
+        private void Digital_Outputs_FormClosing(object sender, FormClosingEventArgs e)
         {
             byte i = 0;
             if (board == null)
@@ -291,7 +291,7 @@ namespace Digital_Outputs
                 }
                 if (output1CheckBox.Checked == true)
                 {
-                    output1CheckBox.Checked = false; ;
+                    output1CheckBox.Checked = false;
                 }
             }
         }

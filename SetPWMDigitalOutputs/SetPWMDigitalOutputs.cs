@@ -27,7 +27,7 @@ namespace SetPWMDigitalOutputs
         void SetPWMDigitalOutputs_Load(object sender, EventArgs e)
         {
             int i;
-            uint pwmClockFrequencyHz, achievedPwmClockFrequencyHz;
+            uint realLowTiming, realHighTiming;
 
             module = 0;
             oldModule = 0;
@@ -39,7 +39,7 @@ namespace SetPWMDigitalOutputs
                 return;
             }
             if ((i = board.InitPWM(module, 0, 3, 1, 2,
-                out pwmClockFrequencyHz, out achievedPwmClockFrequencyHz)) != 0)
+                out realLowTiming, out realHighTiming)) != 0)
             {
                 MessageBox.Show("Error " + i + " in InitPWM");
                 this.Close();
@@ -155,7 +155,7 @@ namespace SetPWMDigitalOutputs
         void module0Selection_CheckedChanged(object sender, EventArgs e)
         {
             int i;
-            uint pwmClockFrequencyHz, achievedPwmClockFrequencyHz;
+            uint realLowTiming, realHighTiming;
 
             if (module0Selection.Checked)
             {
@@ -168,7 +168,7 @@ namespace SetPWMDigitalOutputs
                     return;
                 }
                 if ((i = board.InitPWM(module, 0, 3, 1, 2,
-                    out pwmClockFrequencyHz, out achievedPwmClockFrequencyHz)) != 0)
+                    out realLowTiming, out realHighTiming)) != 0)
                 {
                     MessageBox.Show("Error " + i + " in InitPWM");
                     this.Close();
@@ -191,7 +191,7 @@ namespace SetPWMDigitalOutputs
         void module1Selection_CheckedChanged(object sender, EventArgs e)
         {
             int i;
-            uint pwmClockFrequencyHz, achievedPwmClockFrequencyHz;
+            uint realLowTiming, realHighTiming;
 
             if (module1Selection.Checked)
             {
@@ -204,7 +204,7 @@ namespace SetPWMDigitalOutputs
                     return;
                 }
                 if ((i = board.InitPWM(module, 0, 3, 1, 2,
-                    out pwmClockFrequencyHz, out achievedPwmClockFrequencyHz)) != 0)
+                    out realLowTiming, out realHighTiming)) != 0)
                 {
                     MessageBox.Show("Error " + i + " in InitPWM");
                     this.Close();
@@ -227,7 +227,7 @@ namespace SetPWMDigitalOutputs
         void module2Selection_CheckedChanged(object sender, EventArgs e)
         {
             int i;
-            uint pwmClockFrequencyHz, achievedPwmClockFrequencyHz;
+            uint realLowTiming, realHighTiming;
 
             if (module2Selection.Checked)
             {
@@ -240,7 +240,7 @@ namespace SetPWMDigitalOutputs
                     return;
                 }
                 if ((i = board.InitPWM(module, 0, 3, 1, 2,
-                    out pwmClockFrequencyHz, out achievedPwmClockFrequencyHz)) != 0)
+                    out realLowTiming, out realHighTiming)) != 0)
                 {
                     MessageBox.Show("Error " + i + " in InitPWM");
                     this.Close();
@@ -263,7 +263,7 @@ namespace SetPWMDigitalOutputs
         void module3Selection_CheckedChanged(object sender, EventArgs e)
         {
             int i;
-            uint pwmClockFrequencyHz, achievedPwmClockFrequencyHz;
+            uint realLowTiming, realHighTiming;
 
             if (module3Selection.Checked)
             {
@@ -276,7 +276,7 @@ namespace SetPWMDigitalOutputs
                     return;
                 }
                 if ((i = board.InitPWM(module, 0, 3, 1, 2,
-                    out pwmClockFrequencyHz, out achievedPwmClockFrequencyHz)) != 0)
+                    out realLowTiming, out realHighTiming)) != 0)
                 {
                     MessageBox.Show("Error " + i + " in InitPWM");
                     this.Close();

@@ -115,7 +115,7 @@ namespace SinCosCompare
             uint maxInputFrequency = 0;
 
             // Init
-            errorCode = board.SinCosInit(ModuleIndex, ChannelIndex, SignalType, (uint)resolution_array[CBResolution.SelectedIndex], out maxInputFrequency);
+            errorCode = board.SinCosInit(ModuleIndex, ChannelIndex, SignalType, resolution_array[CBResolution.SelectedIndex], out maxInputFrequency);
             if (errorCode != 0)
             {
                 MessageBox.Show("SinCosInit error " + errorCode, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -124,7 +124,7 @@ namespace SinCosCompare
 
             LMaxInputFrequency.Text = maxInputFrequency.ToString();
 
-            uint RangeMode = 0;
+            uint CompareMode = 0;
             uint CompareValue;
             if (!UInt32.TryParse(TBCompareValue.Text, out CompareValue))
             {
@@ -133,10 +133,10 @@ namespace SinCosCompare
                 return;
             }
             if (RBCompareModuloMode.Checked)
-                RangeMode = 1;
+                CompareMode = 1;
 
             // Init and enable compare
-            errorCode = board.SinCosInitAndEnableCompare(ModuleIndex, ChannelIndex, RangeMode, CompareValue, 0);
+            errorCode = board.SinCosInitAndEnableCompare(ModuleIndex, ChannelIndex, CompareMode, CompareValue, 0);
             if (errorCode != 0)
             {
                 MessageBox.Show("SinCosInitAndEnableCompare error " + errorCode, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);

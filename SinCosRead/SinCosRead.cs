@@ -73,7 +73,7 @@ namespace SinCosRead
             int rv = 0;
             uint[] Resolution = {16, 25, 32, 40, 50, 64, 80, 100, 125, 128, 160, 200, 250, 256, 320, 400, 500, 512,
                 800, 1000, 1024, 1600, 2000, 2048, 4096, 8192};
-            uint RealResolution = 0;
+            uint MaxInputFrequency = 0;
             CurrentValueFrequencyErrorCounter = 0;
             CurrentValueAmplitudeErrorCounter = 0;
             CurrentValueCRCErrorCounter = 0;
@@ -94,13 +94,13 @@ namespace SinCosRead
                 return;
             }
 
-            rv = board.SinCosInit(ModuleIndex, ChannelIndex, Mode, Resolution[CBResolution.SelectedIndex], out RealResolution);
+            rv = board.SinCosInit(ModuleIndex, ChannelIndex, Mode, Resolution[CBResolution.SelectedIndex], out MaxInputFrequency);
             if (rv != 0)
             {
                 MessageBox.Show("SinCosInit error " + rv, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            LMaxInputFrequency.Text = RealResolution.ToString();
+            LMaxInputFrequency.Text = MaxInputFrequency.ToString();
 
             GBConfiguration.Enabled = false;
             GBCurrentValue.Enabled = true;
