@@ -684,7 +684,7 @@ namespace CounterCompareLogicInterrupt
             }
             else
             {
-                if ((RetVal = board.Read16BitCounterValue(modNum, 0, out cntVal)) != 0)
+                if ((RetVal = board.Read16BitCounterValue(modNum, (byte)Counter.Counter0, out cntVal)) != 0)
                 {
                     readTimer.Stop();
                     MessageBox.Show("Error " + RetVal.ToString() +
@@ -694,7 +694,7 @@ namespace CounterCompareLogicInterrupt
                     return;
                 }
                 cnt1ValueLabel2.Text = cntVal.ToString();
-                if ((RetVal = board.Read16BitCounterValue(modNum, 1, out cntVal)) != 0)
+                if ((RetVal = board.Read16BitCounterValue(modNum, (byte)Counter.Counter1, out cntVal)) != 0)
                 {
                     readTimer.Stop();
                     MessageBox.Show("Error " + RetVal.ToString() +
@@ -758,25 +758,25 @@ namespace CounterCompareLogicInterrupt
 
             byte modNum = System.Convert.ToByte(modNumCombo.Text);
 
-            byte cntMode = 0x80;
+            byte cntMode = (byte)CounterMode.ModeDirect;
             if (cnt1ModeCombo.Text == cnt1ModeCombo.Items[0].ToString())
-                cntMode = 0x80; // Direct mode
+                cntMode = (byte)CounterMode.ModeDirect; // Direct mode
             else if (cnt1ModeCombo.Text == cnt1ModeCombo.Items[1].ToString())
-                cntMode = 0x0F; // Simple mode
+                cntMode = (byte)CounterMode.ModeSimple; // Simple mode
             else if (cnt1ModeCombo.Text == cnt1ModeCombo.Items[2].ToString())
-                cntMode = 0x03; // Double mode
+                cntMode = (byte)CounterMode.ModeDouble; // Double mode
             else
-                cntMode = 0x00; // Quadruple mode
+                cntMode = (byte)CounterMode.ModeQuadruple; // Quadruple mode
 
             byte cnt2Mode = 0;
             if (cnt2ModeCombo.Text == cnt2ModeCombo.Items[0].ToString())
-                cnt2Mode = 0x80; // Direct mode
+                cnt2Mode = (byte)CounterMode.ModeDirect; // Direct mode
             else if (cnt2ModeCombo.Text == cnt2ModeCombo.Items[1].ToString())
-                cnt2Mode = 0x0F; // Simple mode
+                cnt2Mode = (byte)CounterMode.ModeSimple; // Simple mode
             else if (cnt2ModeCombo.Text == cnt2ModeCombo.Items[2].ToString())
-                cnt2Mode = 0x03; // Double mode
+                cnt2Mode = (byte)CounterMode.ModeDouble; // Double mode
             else
-                cnt2Mode = 0x00; // Quadruple mode
+                cnt2Mode = (byte)CounterMode.ModeQuadruple; // Quadruple mode
 
             byte cntOption;
             if (cnt1OptionCombo.Text == cnt1OptionCombo.Items[1].ToString())
@@ -792,7 +792,7 @@ namespace CounterCompareLogicInterrupt
 
             /* Initialise counter */
             if ((RetVal = board.InitCounter(modNum,
-                (byte)((modRangeCombo.Text == modRangeCombo.Items[0].ToString()) ? 0x00 : 0x10),
+                (byte)((modRangeCombo.Text == modRangeCombo.Items[0].ToString()) ? Configuration._1x32bit : Configuration._2x16bit),
                 cntMode, cntOption, cnt2Mode, cnt2Option)) != 0)
             {
                 MessageBox.Show("Error " + RetVal.ToString() +

@@ -266,7 +266,7 @@ namespace CounterLatchInterrupt
 
             //Configure the external strobe B
             err = board.InitExternalStrobe(moduleNbr,
-                                (byte)1,
+                                1,
                                 (byte)((strobeBCombo.Text == strobeBCombo.Items[0].ToString()) ? 0 : 1));
             if (err != 0)
             {
@@ -371,7 +371,7 @@ namespace CounterLatchInterrupt
             else if (counterRange == 16)
             {
                 //16 bit counter 1
-                if ((ret = board.Read16BitCounterValue(moduleNbr, (byte)0, out readValue)) != 0)
+                if ((ret = board.Read16BitCounterValue(moduleNbr, 0, out readValue)) != 0)
                 {
                     timer1.Stop();
                     MessageBox.Show("Error " + ret + " in Read16BitCounterValue");
@@ -380,7 +380,7 @@ namespace CounterLatchInterrupt
                 counterCurrentValue.Text = readValue.ToString();
 
                 //16 bit counter 2
-                if ((ret = board.Read16BitCounterValue(moduleNbr, (byte)1, out readValue)) != 0)
+                if ((ret = board.Read16BitCounterValue(moduleNbr, 1, out readValue)) != 0)
                 {
                     timer1.Stop();
                     MessageBox.Show("Error " + ret + " in Read16BitCounterValue");

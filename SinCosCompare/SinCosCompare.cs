@@ -719,7 +719,7 @@ namespace SinCosCompare
             }
             catch (Exception)
             {
-                MessageBox.Show("Unable to open the board!\nPlease make sure that the board is plugged in and the driver is correctly installed.", "OpenBoard error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Unable to open the board!\nPlease make sure that the board is plugged in and the driver is correctly installed.", "OpenBoard error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Close();
                 return;
             }
@@ -727,7 +727,7 @@ namespace SinCosCompare
             int error = board.SetBoardIntRoutine();
             if (error != 0)
             {
-                MessageBox.Show("SetBoardIntRoutine error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("SetBoardIntRoutine error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Close();
                 return;
             }
@@ -740,7 +740,7 @@ namespace SinCosCompare
             }
             catch (Exception)
             {
-                MessageBox.Show("Unable to create the interrupt fifo.", "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Unable to create the interrupt fifo.", "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Close();
             }
         }
@@ -755,13 +755,13 @@ namespace SinCosCompare
             error = board.SinCosDisableAndReleaseCompare(ModuleIndex, ChannelIndex);
             if (error != 0)
             {
-                MessageBox.Show("SinCosDisableAndReleaseCompare error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("SinCosDisableAndReleaseCompare error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             error = board.SinCosRelease(ModuleIndex, ChannelIndex);
             if (error != 0)
             {
-                MessageBox.Show("SinCosRelease error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("SinCosRelease error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             GBConfiguration.Enabled = true;
@@ -808,14 +808,14 @@ namespace SinCosCompare
             }
             catch (Exception)
             {
-                MessageBox.Show("Unable to clear the interrupt fifo.", "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Unable to clear the interrupt fifo.", "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
             double quotient;
             if (!double.TryParse(TBQuotient.Text, out quotient))
             {
-                MessageBox.Show("Invalid step value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Invalid step value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -827,7 +827,7 @@ namespace SinCosCompare
             error = board.SinCosInit(ModuleIndex, ChannelIndex, mode, resolutions[CBResolution.SelectedIndex], out maxInputFrequency);
             if (error != 0)
             {
-                MessageBox.Show("SinCosInit error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("SinCosInit error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -837,7 +837,7 @@ namespace SinCosCompare
             uint compareValue;
             if (!uint.TryParse(TBCompareValue.Text, out compareValue))
             {
-                MessageBox.Show("Invalid compare value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Invalid compare value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 board.SinCosRelease(ModuleIndex, ChannelIndex);
                 return;
             }
@@ -849,7 +849,7 @@ namespace SinCosCompare
             error = board.SinCosInitAndEnableCompare(ModuleIndex, ChannelIndex, compareMode, compareValue, 1);
             if (error != 0)
             {
-                MessageBox.Show("SinCosInitAndEnableCompare error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("SinCosInitAndEnableCompare error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 board.SinCosRelease(ModuleIndex, ChannelIndex);
                 return;
             }
@@ -886,7 +886,7 @@ namespace SinCosCompare
             if (error != 0)
             {
                 timer1.Enabled = false;
-                MessageBox.Show("SinCosRead error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("SinCosRead error " + error.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 BStop_Click(sender, e);
                 return;
             }
@@ -922,7 +922,7 @@ namespace SinCosCompare
             {
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    MessageBox.Show("Unable to enqueue in the interrupt fifo.", "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("Unable to enqueue in the interrupt fifo.", "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     BStop_Click(null, null);
                 }));
             }
@@ -951,7 +951,7 @@ namespace SinCosCompare
                 }
                 catch (Exception)
                 {
-                    MessageBox.Show("Unable to dequeue from the interrupt fifo.", "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("Unable to dequeue from the interrupt fifo.", "interruptFIFO error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     BStop_Click(sender, e);
                     return;
                 }
