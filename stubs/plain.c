@@ -1,6 +1,6 @@
 /*
  * STAND-IN, NOT THE VENDOR'S DRIVER: the plain calls of the simulated boards (see sim.h and
- * STANDIN.md): board data and EEPROM, counter statuses, timers, TTL I/O, SSI and more PWM calls,
+ * README.md): board data and EEPROM, counter statuses, timers, TTL I/O, SSI and more PWM calls,
  * ETM (PCI1710), PI cyclic acquisition, BiSS and EnDat 2.2 (PCI1712). Each call checks handle,
  * module and numbers, keeps what it is given and hands it back; a measured value is the module's
  * simulated encoder count.

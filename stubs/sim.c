@@ -1,6 +1,6 @@
 /*
  * STAND-IN, NOT THE VENDOR'S DRIVER: the simulated board behind the entry points of
- * PCI1710.dll, PCI1712.dll and PCIe1711.dll (see sim.h and STANDIN.md of the project).
+ * PCI1710.dll, PCI1712.dll and PCIe1711.dll (see sim.h and README.md of the project).
  * Board access, the simulation thread and interrupts, and the board functions the sample
  * programs use: incremental counter, input filters, digital outputs, PWM, pulse encoder,
  * SinCos and digital acquisition.
